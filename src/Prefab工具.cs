@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds prefabs in code: a prefab is a hierarchy kept, inactive, under one hidden holder,
+/// so it never runs and Object.Instantiate hands out active clones of it.
+/// </summary>
+public static class Prefab工具
+{
+    private static GameObject _预制体仓库;
+
+    /// <summary>A new prefab root under the inactive holder.</summary>
+    public static GameObject F_创建预制体(string name)
+    {
+        if (_预制体仓库 == null)
+        {
+            _预制体仓库 = new GameObject("预制体仓库");
+            _预制体仓库.SetActive(false);
+        }
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(_预制体仓库.transform);
+        return go;
+    }
+
+    /// <summary>A new child object at a local position.</summary>
+    public static GameObject F_子物体(GameObject parent, string name, Vector3 localPos = default)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        go.transform.localPosition = localPos;
+        return go;
+    }
+
+    /// <summary>A new child object carrying T.</summary>
+    public static T F_子组件<T>(GameObject parent, string name, Vector3 localPos = default) where T : Component
+    {
+        return F_子物体(parent, name, localPos).AddComponent<T>();
+    }
+}

@@ -1,0 +1,67 @@
+// stand-in for the Unity engine, not a rebuild
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    /// <summary>Holds colour only: nothing is drawn.</summary>
+    public class SpriteRenderer : Component
+    {
+        public Color color { get; set; } = Color.white;
+    }
+
+    public class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool blocksRaycasts { get; set; } = true;
+    }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+        /// <summary>The first active camera.</summary>
+        public static Camera main => FindObjectOfType<Camera>();
+    }
+
+    public class RectTransform : Transform { }
+
+    /// <summary>Only remembers whether it is playing.</summary>
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+    }
+
+    /// <summary>Blank placeholder sound.</summary>
+    public class AudioClip : Object
+    {
+        public AudioClip(string name = "") => this.name = name;
+    }
+
+    /// <summary>Plays nothing; `played` lists every clip it was asked to play, in order.</summary>
+    public class AudioSource : Behaviour
+    {
+        public readonly List<AudioClip> played = new List<AudioClip>();
+        public AudioClip clip { get; set; }
+        public void Play() => played.Add(clip);
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) => played.Add(clip);
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : Behaviour
+    {
+        public Color color { get; set; } = Color.white;
+    }
+
+    public class Image : Graphic
+    {
+        public float fillAmount { get; set; } = 1f;
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; } = "";
+    }
+}
