@@ -159,10 +159,11 @@ public class EnemyAI_Boss : MonoBehaviour, IBeAttack, I定身术
         return _阵营;
     }
 
-    /// <summary>Freezes the boss: no FSM updates, animation stopped, then back.</summary>
+    /// <summary>Freezes the boss: no FSM updates, animation stopped, then back. A boss without
+    /// its own FSM (the four-guardian controller) is not frozen.</summary>
     public virtual void F_定身(float 时间)
     {
-        if (_Data._Is死亡) { return; }
+        if (_FSM == null || _Data._Is死亡) { return; }
         if (_Cor_定身 != null)
         {
             StopCoroutine(_Cor_定身);

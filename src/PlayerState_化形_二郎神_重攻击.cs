@@ -15,6 +15,7 @@ public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_Base
 
     public override void OnEnter()
     {
+        Debug.Log("二郎神_重攻击>>劈山");
         _Data._释放蓄力状态 = true;
         _Data.F_设置攻击(劈山);
         _Data._Mono组件_化形.StartCoroutine(Cor_劈山());

@@ -15,6 +15,7 @@ public class PlayerState_化形_受击 : PlayerState_化形_Base
         _Data._Rb2D.velocity = new Vector2(mono.transform.position.x - mono._BeAttack_Pos.x, 0f).normalized * mono._BeAttack_击退力度;
         mono.F_玩家转向(mono._BeAttack_Pos.x - mono.transform.position.x);
         _Timer = mono._Data._默认受击时长;
+        Debug.Log($"化形_受击>>生命={_Data._Curr生命}");
     }
 
     public override void OnUpdate()

@@ -11,6 +11,7 @@ public class PlayerState_化形_寅虎_格挡 : PlayerState_化形_Base
     {
         _Data._Rb2D.velocity = Vector2.zero;
         _Data._Mono组件_化形._Ani.Play(_AniID_格挡);
+        Debug.Log("化形_格挡");
     }
 
     public override void OnUpdate()
@@ -29,6 +30,6 @@ public class PlayerState_化形_寅虎_格挡 : PlayerState_化形_Base
 
     public override void BeAttack(AttackInfo attackInfo)
     {
-        Debug.Log("化形格挡>>" + attackInfo.atk_生命);
+        Debug.Log("化形_格挡>>挡下" + attackInfo.atk_生命);
     }
 }

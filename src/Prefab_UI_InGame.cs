@@ -79,16 +79,6 @@ public static class Prefab_UI_InGame
         return bar;
     }
 
-    /// <summary>
-    /// The mount's energy bar, to be placed as a child of the mount.
-    /// </summary>
-    public static ItemUI_能量条 F_创建_ItemUI_能量条(GameObject parent)
-    {
-        var bar = Prefab工具.F_子组件<ItemUI_能量条>(parent, "ItemUI_能量条", new Vector3(0, 2.5f, 0));
-        bar._Img_实 = Prefab工具.F_子组件<Image>(bar.gameObject, "实");
-        return bar;
-    }
-
     static T F_创建_ItemUI_EnemyHP<T>() where T : ItemUI_EnemyHP
     {
         var bar = Prefab工具.F_创建预制体(typeof(T).Name).AddComponent<T>();

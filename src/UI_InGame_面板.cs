@@ -18,7 +18,6 @@ public class UI_InGame_获得道具提示 : UIBase { }
 
 /// <summary>
 /// Dialogue: shows each line until J is pressed or its time is up, then closes and calls back once.
-/// The player cannot act meanwhile.
 /// </summary>
 public class UI_InGame_对话 : UIBase
 {
@@ -34,7 +33,6 @@ public class UI_InGame_对话 : UIBase
     IEnumerator Cor_对话(IEnumerable<string> 台词, Action 回调)
     {
         _可见性 = true;
-        GameManager._CanPlay = false;
         foreach (var 句 in 台词)
         {
             _Text_对话.text = 句;
@@ -45,7 +43,6 @@ public class UI_InGame_对话 : UIBase
             }
         }
         _可见性 = false;
-        GameManager._CanPlay = true;
         回调?.Invoke();
     }
 }

@@ -31,6 +31,7 @@ namespace UnityEngine
             {
                 if (_enabled == value) return;
                 _enabled = value;
+                if (!value && this is Collider2D col) col.F_断开();
                 if (this is MonoBehaviour mb && _gameObject != null && _gameObject.activeInHierarchy)
                 {
                     if (value) mb.F_激活(); else mb.F_停用();

@@ -33,10 +33,7 @@ namespace UnityEngine
     }
 
     /// <summary>Blank placeholder sound.</summary>
-    public class AudioClip : Object
-    {
-        public AudioClip(string name = "") => this.name = name;
-    }
+    public class AudioClip : Object { }
 
     /// <summary>Plays nothing; `played` lists every clip it was asked to play, in order.</summary>
     public class AudioSource : Behaviour

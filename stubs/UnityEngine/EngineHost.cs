@@ -43,9 +43,10 @@ namespace UnityEngine
         static readonly List<(Object obj, float time)> _待销毁 = new List<(Object, float)>();
         static readonly Dictionary<(Type, string, int), MethodInfo> _方法 = new Dictionary<(Type, string, int), MethodInfo>();
 
-        /// <summary>Drops every object, resets time, input and physics, reads the layer names.</summary>
+        /// <summary>Unloads every object (OnDisable/OnDestroy, as a scene unload), resets time, input and physics, reads the layer names.</summary>
         public static void Boot()
         {
+            foreach (GameObject go in _物体.ToArray()) if (go.transform._parent == null) F_立即销毁(go);
             foreach (GameObject go in _物体)
             {
                 go._destroyed = true;
@@ -95,7 +96,14 @@ namespace UnityEngine
             }
             _协程.RemoveAll(c => c._done);
             foreach (MonoBehaviour mb in list) if (mb._onEnabled && mb._started) F_消息(mb, "LateUpdate");
-            DG.Tweening.DOTween.Step(Time.deltaTime);
+            try
+            {
+                DG.Tweening.DOTween.Step(Time.deltaTime);
+            }
+            catch (Exception e)
+            {
+                F_报错(e);
+            }
             Physics2D.F_模拟(Time.deltaTime);
             var due = _待销毁.FindAll(d => d.time <= Time.time + 1e-4f);
             _待销毁.RemoveAll(d => d.time <= Time.time + 1e-4f);

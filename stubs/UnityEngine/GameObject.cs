@@ -55,6 +55,7 @@ namespace UnityEngine
                 {
                     if (on) mb.F_激活(); else mb.F_停用();
                 }
+                else if (!on && c is Collider2D col) col.F_断开();
             foreach (Transform t in g._transform._children.ToArray()) F_传播(t.gameObject, on, false);
         }
 

@@ -100,13 +100,12 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Copies every instance field above stop; delegates keep the copy's own value.</summary>
+        /// <summary>Copies every instance field above stop; delegates and [NonSerialized] keep the copy's own value.</summary>
         static void F_复制字段(object from, object to, Type stop, Dictionary<object, object> map)
         {
             for (Type t = from.GetType(); t != stop && t != typeof(object) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType) && !(f.IsInitOnly && t.Assembly == typeof(Object).Assembly))
-                        f.SetValue(to, F_映射(f.GetValue(from), map));
+                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(to, F_映射(f.GetValue(from), map));
         }
 
         /// <summary>Inner objects map to their clones; lists, arrays, sets, dictionaries and the game's plain objects are copied

@@ -10,7 +10,10 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         static int _计数;
-        internal readonly int _id = ++_计数;
+        [NonSerialized] internal int _id = ++_计数;
+
+        /// <summary>Switched off: its contacts end, so the next overlap enters again.</summary>
+        internal void F_断开() => _id = ++_计数;
 
         public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }

@@ -14,6 +14,7 @@ public class Boss共用测试
         for (int i = 0; i < 20 && boss._对话中; i++)
         {
             测试工具.F_按键(KeyCode.J);
+            EngineHost.Step();
         }
         Assert.False(boss._对话中);
         return boss;
