@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public static partial class 关卡
 {
-    /// <summary>The mount runs right: past the floor's end (the right wall is taken away) a gap, more ground, then the open end; the death zone lies under all of it.</summary>
+    /// <summary>The mount runs right: the floor ends at x 60 (its wall taken away), a gap to 72, ground to 132, then the open end; the death zone lies under all of it.</summary>
     static partial void F_构建_马楼跳跳跳()
     {
         Object.Destroy(GameObject.Find("右墙"));
-        F_墙体("地面2", new Vector3(96, -1), new Vector2(60, 2));
+        F_墙体("地面2", new Vector3(102, -1), new Vector2(60, 2));
         GameObject 死亡区域 = new GameObject("死亡区域");
         死亡区域.transform.position = new Vector3(60, -8);
         var box = 死亡区域.AddComponent<BoxCollider2D>();

@@ -19,7 +19,7 @@ public class 界面测试
         Assert.Equal(new Vector3(0, 1), GameManager.Instance._玩家出生点);
         Assert.InRange(pc.transform.position.x, -0.1f, 0.1f);
         Assert.Equal(1f, F_界面()._InGame_Main._CG.alpha);
-        Assert.Equal(0f, F_界面()._UI_InGame_对话._CG.alpha);
+        Assert.Equal(0f, F_界面()._InGame_Pause._CG.alpha);
         Assert.Equal(Launcher._镜头默认大小, CameraController.Instance._Camera.orthographicSize);
         Assert.Equal(pc.transform.position.x, CameraController.Instance.transform.position.x, 3);
         Assert.NotEmpty(Object.FindObjectsOfType<EnemyAI_Boss>());
