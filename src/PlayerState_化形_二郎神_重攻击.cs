@@ -29,6 +29,7 @@ public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_Base
         _Data._Rb2D.drag = 5;
     }
 
+    #region 劈山
     IEnumerator Cor_劈山()
     {
         _Data._Mono组件_化形._Ani.Play("Player_重攻击", 0, 0);
@@ -40,4 +41,5 @@ public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_Base
 
         F_化形_ChangeState(TypeName_化形.正常移动);
     }
+    #endregion
 }

@@ -32,6 +32,7 @@ public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
         _Data._Rb2D.drag = 5;
     }
 
+    #region 扑击
     IEnumerator Cor_扑击()
     {
         _Data._Mono组件_化形._Ani.Play("扑击");
@@ -46,4 +47,5 @@ public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
         yield return new WaitForSeconds(0.3f);
         F_化形_ChangeState(TypeName_化形.正常移动);
     }
+    #endregion
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using BELTELIO;
 
 /// <summary>
 /// Data shared by the player's states: stats, flags, skill cooldowns and the default hit handling.
@@ -17,7 +16,6 @@ public class Player_StateData
     public float _Max生命;
     public float _Max气力;
     public float _Max法力;
-    public float _Max蓄力;
     public int _Max酒;
     private float _mCurr生命;
     public float _Curr气力;
@@ -126,7 +124,6 @@ public class Player_StateData
         _Max生命 = 100f;
         _Max气力 = 100f;
         _Max法力 = 100f;
-        _Max蓄力 = 100f;
         _Max酒 = 3;
         _葫芦_恢复 = 0.3f;
         蓄力状态承受伤害 = 0.5f;

@@ -44,6 +44,7 @@ public static class Prefab_二郎神
         {
             var 飞剑 = Prefab工具.F_子组件<Enemy_二郎神_飞剑雨飞剑>(飞箭雨._Tsf_List_飞剑.gameObject, "飞剑" + i);
             飞剑._C_攻击判断 = Prefab_Boss.F_攻击判断(飞剑.gameObject, "飞剑_攻击判断", Vector3.zero, new Vector2(0.5f, 1.5f));
+            飞剑.gameObject.SetActive(false);
             飞箭雨._List_飞剑.Add(飞剑);
         }
         ai._Enemy_二郎神_飞箭雨 = 飞箭雨;

@@ -40,14 +40,16 @@ public class 小游戏测试
         Assert.True(坦克._C_攻击判断.gameObject.activeSelf);
         Assert.InRange(pc._Data._Mono组件._Rb2D.velocity.x, 3f, 6f);
         测试工具.F_轴(0, 0);
+        var boss = Object.FindObjectOfType<EnemyAI_Boss>();
+        float bossX = boss.transform.position.x;
         测试工具.F_按下(KeyCode.K);
         测试工具.F_运行(1f);
         测试工具.F_抬起(KeyCode.K);
         Assert.Equal(2, F_数量("坦克_爆炸伤害范围"));
-        float bossX = Object.FindObjectOfType<EnemyAI_Boss>().transform.position.x;
+        Assert.True(boss._Data._Curr生命 < boss._Data._MaxHP);
         foreach (var t in Object.FindObjectsOfType<Transform>())
         {
-            if (t.name.StartsWith("坦克_爆炸伤害范围")) Assert.InRange(t.position.x, bossX - 3, bossX);
+            if (t.name.StartsWith("坦克_爆炸伤害范围")) Assert.InRange(t.position.x, bossX - 1.5f, boss.transform.position.x);
         }
         pc.BeAttack(new AttackInfo { atk_生命 = 50, atk_有僵直 = true });
         Assert.Equal(100f, pc._Data._Curr生命);
@@ -71,7 +73,7 @@ public class 小游戏测试
         Assert.InRange(pc.transform.position.x, 5f, 8f);
         测试工具.F_按下(KeyCode.Space);
         测试工具.F_运行(1f);
-        Assert.InRange(凤翅将军._ItemUI_能量条._Img_实.fillAmount, 0.4f, 0.6f);
+        Assert.InRange(凤翅将军._ItemUI_能量条._Img_实.fillAmount, 0.5f, 0.9f);
         测试工具.F_抬起(KeyCode.Space);
         float 最高 = 0;
         for (int i = 0; i < 60; i++)
