@@ -10,6 +10,11 @@ public class Enemy_四_伞 : Enemy_四_Base
 {
     public Enemy_四_伞_召唤伞 _Enemy_四_伞_召唤伞;
     public override Enum_Enemy _EnemyID => Enum_Enemy.多闻天王;
+    public override void F_Init(EnemyAI_四_总控制器 enemyAI_四_总控制器, int 初始状态)
+    {
+        base.F_Init(enemyAI_四_总控制器, 初始状态);
+        _Enemy_四_伞_召唤伞.F_Init(MyDataManager.Instance._SOData_Enemy.F_招式数值(23001), _Atk);
+    }
 
     protected override void F_进入状态_0()
     {

@@ -14,14 +14,14 @@ namespace DG.Tweening
 
         internal static IEnumerable<Tween> Live => _tweens.ToArray();
 
-        /// <summary>Advances every live tween by one frame (scaled time; SetUpdate(true) tweens use unscaled time).</summary>
+        /// <summary>Advances every live tween by one frame of scaled time.</summary>
         internal static void Step(float deltaTime)
         {
             foreach (Tween t in _tweens.ToArray())
             {
                 if (!t.active) continue;
                 if (t.target is Object o && o == null) { t.active = false; continue; }
-                try { t.Advance(t.isIndependentUpdate ? Time.unscaledDeltaTime : deltaTime); }
+                try { t.Advance(deltaTime); }
                 catch (System.Exception e) { t.active = false; EngineHost.F_报错(e); }
             }
             _tweens.RemoveAll(t => !t.active);

@@ -7,15 +7,12 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        /// <summary>A tween of one value between its start (read when it starts) and end.</summary>
-        internal static Tweener To<V>(object target, Func<V> get, Action<V> set, V end, float duration, Func<V, V, float, V> lerp)
+        /// <summary>A float tween between its start (read when it starts) and end.</summary>
+        static Tweener To(object target, Func<float> get, Action<float> set, float end, float duration)
         {
-            V start = default;
-            return new Tweener(target, duration, () => start = get(), p => set(lerp(start, end, p)));
+            float start = 0f;
+            return new Tweener(target, duration, () => start = get(), p => set(start + (end - start) * p));
         }
-
-        static Tweener To(object target, Func<float> get, Action<float> set, float end, float duration) =>
-            To(target, get, set, end, duration, (a, b, p) => a + (b - a) * p);
 
         static Tweener ToPos(Transform t, Func<Vector3, Vector3> end, float duration, bool local)
         {
@@ -25,8 +22,6 @@ namespace DG.Tweening
                 p => { Vector3 v = Vector3.LerpUnclamped(start, stop, p); if (local) t.localPosition = v; else t.position = v; });
         }
 
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            ToPos(target, s => endValue, duration, false);
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
             ToPos(target, s => new Vector3(endValue, s.y, s.z), duration, false);
         public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
@@ -34,20 +29,15 @@ namespace DG.Tweening
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
             ToPos(target, s => endValue, duration, true);
 
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-            To(target, () => target.localScale, v => target.localScale = v, endValue, duration, Vector3.LerpUnclamped);
-        public static Tweener DOScale(this Transform target, float endValue, float duration) =>
-            target.DOScale(new Vector3(endValue, endValue, endValue), duration);
-
-        /// <summary>Jitters around the start, shrinking when fadeOut, and ends on the start.</summary>
+        /// <summary>Jitters the local position around its start, shrinking when fadeOut, and ends on the start.</summary>
         public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)
         {
             Vector3 start = default;
-            Tweener t = new Tweener(target, duration, () => start = target.position, p =>
+            Tweener t = new Tweener(target, duration, () => start = target.localPosition, p =>
             {
                 float s = p >= 1f ? 0f : strength * (fadeOut ? 1f - p : 1f);
                 double a = DOTween._rng.NextDouble() * Math.PI * 2;
-                target.position = start + new Vector3((float)Math.Cos(a) * s, (float)Math.Sin(a) * s, 0f);
+                target.localPosition = start + new Vector3((float)Math.Cos(a) * s, (float)Math.Sin(a) * s, 0f);
             });
             t.ease = Ease.Linear;
             return t;
@@ -56,14 +46,7 @@ namespace DG.Tweening
         public static Tweener DOOrthoSize(this Camera target, float endValue, float duration) =>
             To(target, () => target.orthographicSize, v => target.orthographicSize = v, endValue, duration);
 
-        public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration) =>
-            To(target, () => target.color, v => target.color = v, endValue, duration, Color.LerpUnclamped);
         public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration) =>
-            To(target, () => target.color.a, v => { Color c = target.color; c.a = v; target.color = c; }, endValue, duration);
-
-        public static Tweener DOColor(this Graphic target, Color endValue, float duration) =>
-            To(target, () => target.color, v => target.color = v, endValue, duration, Color.LerpUnclamped);
-        public static Tweener DOFade(this Graphic target, float endValue, float duration) =>
             To(target, () => target.color.a, v => { Color c = target.color; c.a = v; target.color = c; }, endValue, duration);
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>
             To(target, () => target.alpha, v => target.alpha = v, endValue, duration);

@@ -45,9 +45,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => Set(StringToHash(name), value ? 1f : 0f);
         public bool GetBool(string name) => Get(StringToHash(name)) != 0f;
         public void SetFloat(int id, float value) => Set(id, value);
-        public void SetFloat(string name, float value) => Set(StringToHash(name), value);
         public float GetFloat(int id) => Get(id);
-        public float GetFloat(string name) => Get(StringToHash(name));
 
         void Set(int id, float v)
         {

@@ -18,11 +18,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize { get; set; } = 5f;
-        /// <summary>The first active camera.</summary>
-        public static Camera main => FindObjectOfType<Camera>();
     }
-
-    public class RectTransform : Transform { }
 
     /// <summary>Only remembers whether it is playing.</summary>
     public class ParticleSystem : Component
@@ -39,25 +35,18 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public readonly List<AudioClip> played = new List<AudioClip>();
-        public AudioClip clip { get; set; }
-        public void Play() => played.Add(clip);
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f) => played.Add(clip);
     }
 }
 
 namespace UnityEngine.UI
 {
-    public abstract class Graphic : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
-    }
-
-    public class Image : Graphic
+    public class Image : Behaviour
     {
         public float fillAmount { get; set; } = 1f;
     }
 
-    public class Text : Graphic
+    public class Text : Behaviour
     {
         public string text { get; set; } = "";
     }

@@ -39,8 +39,8 @@ namespace UnityEngine
         {
             get
             {
-                float ang = value * 2f * Mathf.PI, r = Mathf.Sqrt(value);
-                return new Vector2(Mathf.Cos(ang) * r, Mathf.Sin(ang) * r);
+                float ang = value * 2f * System.MathF.PI, r = System.MathF.Sqrt(value);
+                return new Vector2(System.MathF.Cos(ang) * r, System.MathF.Sin(ang) * r);
             }
         }
     }
