@@ -36,8 +36,8 @@ public static class Prefab_火焰山
         火山.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(3f, 2f);
         火山._Ani = 火山.gameObject.AddComponent<Animator>();
         火山._Tsf_发射点 = Prefab工具.F_子物体(火山.gameObject, "发射点", new Vector3(0f, 2f)).transform;
-        火山._Ani_运动曲线 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.5f, 1f), new Keyframe(1f, 0f));
-        火山._Ani_运动曲线_高位 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.5f, 2f), new Keyframe(1f, 0f));
+        火山._Ani_运动曲线 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.4f, -0.6f), new Keyframe(1f, 1f));
+        火山._Ani_运动曲线_高位 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.6f, 1.6f), new Keyframe(1f, 1f));
         火山._火焰弹_Prefab = Prefab工具.F_创建预制体("天降火球").AddComponent<Enemy_火焰山_天降火球特效>();
         var 爆炸 = Prefab工具.F_创建预制体("火焰弹爆炸");
         火山._火焰弹爆炸伤害_Prefab = Prefab_Boss.F_攻击判断(爆炸, "火焰弹爆炸伤害", Vector3.zero, new Vector2(2f, 2f));

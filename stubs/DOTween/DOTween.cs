@@ -7,12 +7,8 @@ namespace DG.Tweening
     /// <summary>Runs every live tween; the engine stand-in steps it once a frame.</summary>
     public static class DOTween
     {
-        static readonly List<Tween> _tweens = new List<Tween>();
+        internal static readonly List<Tween> _tweens = new List<Tween>();
         internal static System.Random _rng = new System.Random(1);
-
-        internal static void Add(Tween t) => _tweens.Add(t);
-
-        internal static IEnumerable<Tween> Live => _tweens.ToArray();
 
         /// <summary>Advances every live tween by one frame of scaled time.</summary>
         internal static void Step(float deltaTime)

@@ -19,7 +19,7 @@ namespace DG.Tweening
             Vector3 start = default, stop = default;
             return new Tweener(t, duration,
                 () => { start = local ? t.localPosition : t.position; stop = end(start); },
-                p => { Vector3 v = Vector3.LerpUnclamped(start, stop, p); if (local) t.localPosition = v; else t.position = v; });
+                p => { Vector3 v = start + (stop - start) * p; if (local) t.localPosition = v; else t.position = v; });
         }
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
@@ -57,7 +57,7 @@ namespace DG.Tweening
         public static int DOKill(this Component target, bool complete = false)
         {
             int n = 0;
-            foreach (Tween t in DOTween.Live)
+            foreach (Tween t in DOTween._tweens)
                 if (t.active && ReferenceEquals(t.target, target)) { t.Kill(complete); n++; }
             return n;
         }

@@ -3,8 +3,6 @@ using System;
 
 namespace DG.Tweening
 {
-    public delegate void TweenCallback();
-
     public enum Ease { Linear = 1, OutQuad = 6, InCubic = 8 }
 
     /// <summary>One value moving from its start (read when the tween starts) to its end.</summary>
@@ -14,7 +12,6 @@ namespace DG.Tweening
         internal float duration, elapsed;
         internal Ease ease = Ease.OutQuad;
         internal bool active = true, started;
-        internal TweenCallback onComplete;
         readonly Action _begin;
         readonly Action<float> _apply;
 
@@ -24,32 +21,18 @@ namespace DG.Tweening
             this.duration = duration;
             _begin = begin;
             _apply = apply;
-            DOTween.Add(this);
+            DOTween._tweens.Add(this);
         }
 
+        /// <summary>Reads the start on the first step; past the duration it lands on the end and stops.</summary>
         internal void Advance(float dt)
         {
             if (!started) { started = true; _begin(); }
             elapsed += dt;
-            if (elapsed >= duration) Finish();
-            else _apply(Eval(elapsed / duration));
+            float p = elapsed >= duration ? 1f : elapsed / duration;
+            _apply(p >= 1f || ease == Ease.Linear ? p : 1f - (1f - p) * (1f - p));
+            if (p >= 1f) active = false;
         }
-
-        internal void Finish()
-        {
-            if (!active) return;
-            if (!started) { started = true; _begin(); }
-            _apply(1f);
-            active = false;
-            onComplete?.Invoke();
-        }
-
-        float Eval(float p) => ease switch
-        {
-            Ease.Linear => p,
-            Ease.InCubic => p * p * p,
-            _ => 1f - (1f - p) * (1f - p),
-        };
     }
 
     public class Tweener : Tween
@@ -57,19 +40,12 @@ namespace DG.Tweening
         internal Tweener(object target, float duration, Action begin, Action<float> apply) : base(target, duration, begin, apply) { }
     }
 
-    public static class TweenSettingsExtensions
-    {
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
-    }
-
     public static class TweenExtensions
     {
-        /// <summary>Stops the tween; with complete, jumps it to its end and runs OnComplete first.</summary>
+        /// <summary>Stops the tween; with complete, jumps it to its end first.</summary>
         public static void Kill(this Tween t, bool complete = false)
         {
-            if (t == null || !t.active) return;
-            if (complete) t.Finish();
+            if (t.active && complete) t.Advance(float.PositiveInfinity);
             t.active = false;
         }
     }

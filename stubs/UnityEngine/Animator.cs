@@ -13,11 +13,10 @@ namespace UnityEngine
         public bool IsName(string name) => Animator.StringToHash(name) == shortNameHash;
     }
 
-    /// <summary>Records the state last played and its parameters; plays nothing.</summary>
+    /// <summary>Records the state last played; plays nothing.</summary>
     public class Animator : Behaviour
     {
         AnimatorStateInfo _state;
-        readonly System.Collections.Generic.List<(int id, float v)> _params = new();
 
         public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -42,17 +41,7 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => _state;
 
-        public void SetBool(string name, bool value) => Set(StringToHash(name), value ? 1f : 0f);
-        public bool GetBool(string name) => Get(StringToHash(name)) != 0f;
-        public void SetFloat(int id, float value) => Set(id, value);
-        public float GetFloat(int id) => Get(id);
-
-        void Set(int id, float v)
-        {
-            int i = _params.FindIndex(p => p.id == id);
-            if (i < 0) _params.Add((id, v)); else _params[i] = (id, v);
-        }
-
-        float Get(int id) => _params.Find(p => p.id == id).v;
+        public void SetBool(string name, bool value) { }
+        public void SetFloat(int id, float value) { }
     }
 }

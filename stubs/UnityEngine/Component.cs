@@ -8,13 +8,9 @@ namespace UnityEngine
         public GameObject gameObject => _gameObject;
         public Transform transform => _gameObject.transform;
         public override string name { get => _gameObject.name; set => _gameObject.name = value; }
-        public string tag { get => _gameObject.tag; set => _gameObject.tag = value; }
 
         public T GetComponent<T>() => _gameObject.GetComponent<T>();
-        public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
         public bool TryGetComponent<T>(out T component) => _gameObject.TryGetComponent(out component);
-        public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();
         public bool CompareTag(string tag) => _gameObject.CompareTag(tag);
         public void SendMessage(string methodName) => _gameObject.SendMessage(methodName);
@@ -38,7 +34,5 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool isActiveAndEnabled => _enabled && _gameObject != null && _gameObject.activeInHierarchy;
     }
 }

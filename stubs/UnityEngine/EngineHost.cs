@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
 
@@ -21,13 +20,12 @@ namespace UnityEngine
             unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            unscaledTime += dt;
         }
 
         internal static void F_重置()
         {
             timeScale = 1f;
-            time = unscaledTime = 0f;
+            time = 0f;
             frameCount = 0;
             deltaTime = unscaledDeltaTime = EngineHost.dt;
         }
@@ -96,14 +94,7 @@ namespace UnityEngine
             }
             _协程.RemoveAll(c => c._done);
             foreach (MonoBehaviour mb in list) if (mb._onEnabled && mb._started) F_消息(mb, "LateUpdate");
-            try
-            {
-                DG.Tweening.DOTween.Step(Time.deltaTime);
-            }
-            catch (Exception e)
-            {
-                F_报错(e);
-            }
+            DG.Tweening.DOTween.Step(Time.deltaTime);
             Physics2D.F_模拟(Time.deltaTime);
             var due = _待销毁.FindAll(d => d.time <= Time.time + 1e-4f);
             _待销毁.RemoveAll(d => d.time <= Time.time + 1e-4f);

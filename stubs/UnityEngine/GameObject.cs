@@ -12,13 +12,10 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public override string name { get; set; }
         public Transform transform => _transform;
         public GameObject gameObject => this;
         public bool activeSelf => _activeSelf;
         public bool activeInHierarchy => !_destroyed && _activeSelf && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy);
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -73,38 +70,10 @@ namespace UnityEngine
             return default;
         }
 
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (Component c in _组件) if (c is T t && !c._destroyed) list.Add(t);
-            return list.ToArray();
-        }
-
         public bool TryGetComponent<T>(out T component)
         {
             component = GetComponent<T>();
             return component != null;
-        }
-
-        /// <summary>Depth first through self and children; objects switched off themselves are skipped unless includeInactive.</summary>
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            F_收集(this, includeInactive, list);
-            return list.ToArray();
-        }
-
-        static void F_收集<T>(GameObject g, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !g._activeSelf) return;
-            list.AddRange(g.GetComponents<T>());
-            foreach (Transform t in g._transform._children) F_收集(t.gameObject, includeInactive, list);
         }
 
         public T GetComponentInParent<T>()

@@ -5,10 +5,8 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        Space = 32, Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow, LeftShift = 304,
     }
 
     public static class Input
@@ -20,17 +18,13 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => _本帧.Contains(key) && !_上帧.Contains(key);
         public static bool GetKeyUp(KeyCode key) => !_本帧.Contains(key) && _上帧.Contains(key);
 
-        /// <summary>The value the host set; else -1/0/1 from A/D (W/S) and the arrows.</summary>
+        /// <summary>The value the host set; else -1/0/1 from A/D (W/S).</summary>
         public static float GetAxisRaw(string axisName)
         {
             if (_轴.TryGetValue(axisName, out float v) && v != 0f) return v;
             bool h = axisName == "Horizontal";
-            if (!h && axisName != "Vertical") return 0f;
-            float p = GetKey(h ? KeyCode.D : KeyCode.W) || GetKey(h ? KeyCode.RightArrow : KeyCode.UpArrow) ? 1f : 0f;
-            return p - (GetKey(h ? KeyCode.A : KeyCode.S) || GetKey(h ? KeyCode.LeftArrow : KeyCode.DownArrow) ? 1f : 0f);
+            return (GetKey(h ? KeyCode.D : KeyCode.W) ? 1f : 0f) - (GetKey(h ? KeyCode.A : KeyCode.S) ? 1f : 0f);
         }
-
-        public static float GetAxis(string axisName) => GetAxisRaw(axisName);
 
         internal static void F_设键(KeyCode key, bool down)
         {

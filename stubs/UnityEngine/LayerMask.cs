@@ -8,11 +8,8 @@ namespace UnityEngine
     public struct LayerMask
     {
         static readonly Dictionary<string, int> _名字 = new Dictionary<string, int>();
-        int _mask;
+        internal int _mask;
 
-        public int value { get => _mask; set => _mask = value; }
-
-        public static implicit operator int(LayerMask mask) => mask._mask;
         public static implicit operator LayerMask(int intVal) => new LayerMask { _mask = intVal };
 
         public static int NameToLayer(string layerName)

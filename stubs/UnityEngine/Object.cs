@@ -19,7 +19,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object x, Object y) => !(x == y);
-        public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object o) => o is Object u ? this == u : o is null && _destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
@@ -27,17 +26,12 @@ namespace UnityEngine
         /// <summary>Destroys at the end of the frame (or after t seconds).</summary>
         public static void Destroy(Object obj, float t = 0f) => EngineHost.F_销毁(obj, t);
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            GameObject src = original as GameObject ?? ((Component)(object)original).gameObject;
-            return F_克隆(original, null, src.transform.position, false);
-        }
+        public static T Instantiate<T>(T original) where T : Object => F_克隆(original, null, null);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            F_克隆(original, null, position, false);
+            F_克隆(original, null, position);
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-            F_克隆(original, parent, default, true);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => F_克隆(original, parent, null);
 
         public static T FindObjectOfType<T>() where T : Object
         {
@@ -58,7 +52,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        static T F_克隆<T>(T original, Transform parent, Vector3 position, bool local) where T : Object
+        static T F_克隆<T>(T original, Transform parent, Vector3? position) where T : Object
         {
             GameObject src = original as GameObject ?? ((Component)(object)original).gameObject;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -67,8 +61,8 @@ namespace UnityEngine
             root.name = src.name + "(Clone)";
             foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Key is Component c && !(c is Transform)) F_复制字段(c, pair.Value, typeof(Component), map);
-            if (local) root.transform.SetParent(parent, false);
-            else root.transform.position = position;
+            if (parent != null) root.transform.SetParent(parent, false);
+            else root.transform.position = position ?? src.transform.position;
             root.SetActive(src._activeSelf);
             return (T)map[original];
         }

@@ -7,7 +7,7 @@ namespace UnityEngine
     public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
     public enum CapsuleDirection2D { Vertical = 0, Horizontal = 1 }
 
-    public class Collider2D : Behaviour
+    public abstract class Collider2D : Behaviour
     {
         static int _计数;
         [NonSerialized] internal int _id = ++_计数;
@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }
-        internal virtual Vector2 F_尺寸 => new Vector2(1, 1);
+        internal abstract Vector2 F_尺寸 { get; }
 
         /// <summary>The nearest Rigidbody2D on this object or a parent.</summary>
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
@@ -47,12 +47,6 @@ namespace UnityEngine
         internal override Vector2 F_尺寸 => size;
     }
 
-    public class CircleCollider2D : Collider2D
-    {
-        public float radius { get; set; } = 0.5f;
-        internal override Vector2 F_尺寸 => new Vector2(radius * 2, radius * 2);
-    }
-
     public sealed class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
@@ -60,16 +54,12 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
         public float gravityScale { get; set; } = 1f;
         public RigidbodyType2D bodyType { get; set; }
-        public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
     }
 
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
     }
 
     public struct ContactFilter2D
@@ -83,16 +73,13 @@ namespace UnityEngine
     {
         public Collider2D collider { get; internal set; }
         public Vector2 point { get; internal set; }
-        public Vector2 centroid { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public static class Physics2D
     {
-        public const int DefaultRaycastLayers = -5;
-        public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
+        static readonly Vector2 gravity = new Vector2(0, -9.81f);
         static readonly HashSet<(int, int)> _忽略 = new HashSet<(int, int)>();
         static HashSet<long> _接触 = new HashSet<long>();
 
@@ -109,7 +96,6 @@ namespace UnityEngine
         {
             _忽略.Clear();
             _接触.Clear();
-            gravity = new Vector2(0, -9.81f);
         }
 
         static List<Collider2D> F_碰撞体()
@@ -220,9 +206,8 @@ namespace UnityEngine
 
         static void F_发送(Collider2D self, Collider2D other, Rigidbody2D body)
         {
-            if (self == null || other == null) return;
             bool trig = self.isTrigger || other.isTrigger;
-            object arg = trig ? other : new Collision2D { collider = other, otherCollider = self };
+            object arg = trig ? other : new Collision2D { collider = other };
             string msg = trig ? "OnTriggerEnter2D" : "OnCollisionEnter2D";
             F_发给物体(self.gameObject, msg, arg);
             if (body != null && body.gameObject != self.gameObject) F_发给物体(body.gameObject, msg, arg);
@@ -239,12 +224,12 @@ namespace UnityEngine
         public static int OverlapBox(Vector2 point, Vector2 size, float angle, ContactFilter2D contactFilter, List<Collider2D> results)
         {
             results.Clear();
-            foreach (Collider2D c in F_查询(point, size, contactFilter.useLayerMask ? contactFilter.layerMask.value : -1))
+            foreach (Collider2D c in F_查询(point, size, contactFilter.useLayerMask ? contactFilter.layerMask._mask : -1))
                 if (contactFilter.useTriggers || !c.isTrigger) results.Add(c);
             return results.Count;
         }
 
-        public static Collider2D[] OverlapBoxAll(Vector2 point, Vector2 size, float angle, int layerMask = DefaultRaycastLayers) =>
+        public static Collider2D[] OverlapBoxAll(Vector2 point, Vector2 size, float angle, int layerMask) =>
             F_查询(point, size, layerMask).ToArray();
 
         static List<Collider2D> F_查询(Vector2 point, Vector2 size, int layerMask)
@@ -260,11 +245,11 @@ namespace UnityEngine
             return list;
         }
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) =>
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) =>
             BoxCast(origin, Vector2.zero, 0f, direction, distance, layerMask);
 
         /// <summary>First collider the moving box meets (a ray when size is zero); point is on that collider's surface.</summary>
-        public static RaycastHit2D BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit2D BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance, int layerMask)
         {
             Vector2 dir = direction.normalized, h = new Vector2(Math.Abs(size.x) / 2, Math.Abs(size.y) / 2);
             var best = new RaycastHit2D { distance = float.PositiveInfinity };
@@ -277,12 +262,11 @@ namespace UnityEngine
                 float t0 = 0f, t1 = distance;
                 if (!F_板(origin.x, dir.x, mn.x, mx.x, ref t0, ref t1) || !F_板(origin.y, dir.y, mn.y, mx.y, ref t0, ref t1)) continue;
                 if (t0 >= best.distance) continue;
-                Vector2 cen = origin + dir * t0;
-                Vector2 tip = cen + new Vector2(dir.x * h.x, dir.y * h.y);
+                Vector2 tip = origin + dir * t0 + new Vector2(dir.x * h.x, dir.y * h.y);
                 mn += h;
                 mx -= h;
                 Vector2 pt = new Vector2(Math.Clamp(tip.x, mn.x, mx.x), Math.Clamp(tip.y, mn.y, mx.y));
-                best = new RaycastHit2D { collider = c, distance = t0, centroid = cen, point = pt };
+                best = new RaycastHit2D { collider = c, distance = t0, point = pt };
             }
             return best.collider == null ? default : best;
         }

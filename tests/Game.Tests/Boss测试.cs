@@ -5,7 +5,7 @@ using Object = UnityEngine.Object;
 using 状态 = EnemyStateName_Type;
 
 /// <summary>
-/// The five boss fights (issue 7, jobs 2-6), each in its level.
+/// The shared boss and the five boss fights (issue 7), each in its level.
 /// </summary>
 public class Boss测试
 {
@@ -25,12 +25,16 @@ public class Boss测试
         Assert.False(对话._可见性);
     }
 
+    /// <summary>Boots the level and closes the boss's meeting dialogue, if it has one.</summary>
     static T F_开战<T>(string 关卡名) where T : EnemyAI_Boss
     {
         测试工具.F_启动(关卡名);
         EngineHost.Step();
+        var boss = Object.FindObjectOfType<T>();
+        Assert.Equal(boss._对话类型_见面 != Enum_对话.NULL, boss._对话中);
         F_跳过对话();
-        return Object.FindObjectOfType<T>();
+        Assert.False(boss._对话中);
+        return boss;
     }
 
     static void F_等状态(EnemyAI_Boss boss, 状态 态, float 秒) => F_等到(() => boss._FSM.currStateName == 态, 秒);
@@ -42,13 +46,73 @@ public class Boss测试
 
     static bool F_动画(EnemyAI_Boss boss, string 名) => boss._Data._Mono组件._Ani.GetCurrentAnimatorStateInfo(0).IsName(名);
 
-    static void F_事件(Component c, string 方法) => c.SendMessage(方法);
-
-    static void F_运行(float 秒) => 测试工具.F_运行(秒);
-
     static float F_距(Component c) => Vector2.Distance(c.transform.position, PC.transform.position);
 
     static int F_数量<T>() where T : Object => Object.FindObjectsOfType<T>().Length;
+
+    [Fact]
+    public void 共用_站立追击出招后回到站立()
+    {
+        var boss = F_开战<EnemyAI_Boss>("不能");
+        Assert.Equal(状态.站立, boss._FSM.currStateName);
+        F_等状态(boss, 状态.追击, 2);
+        float x = boss.transform.position.x;
+        F_等状态(boss, 状态.攻击, 5);
+        Assert.True(boss.transform.position.x < x);
+        var 组件 = boss._Data._Mono组件;
+        Assert.Contains(组件._Enemy出招控制器._List_招式名字, 名字 => F_动画(boss, 名字));
+        测试工具.F_事件(boss, "F_攻击结束");
+        Assert.Equal(状态.站立, boss._FSM.currStateName);
+    }
+
+    [Fact]
+    public void 共用_受击掉血且僵直阈值增长()
+    {
+        var boss = F_开战<EnemyAI_Boss>("不能");
+        float 满血 = boss._Data._MaxHP;
+        boss.BeAttack(F_攻击(10, 60));
+        Assert.Equal(满血 - 10, boss._Data._Curr生命);
+        Assert.NotEqual(状态.僵直, boss._FSM.currStateName);
+        boss.BeAttack(F_攻击(10, 60));
+        Assert.Equal(状态.僵直, boss._FSM.currStateName);
+        Assert.Equal(0, boss._Data._Curr僵直数值);
+        Assert.Equal(150, boss._Data._Max僵直数值);
+        F_等状态(boss, 状态.站立, 1);
+    }
+
+    [Fact]
+    public void 共用_定身时不动且受额外伤害()
+    {
+        var boss = F_开战<EnemyAI_Boss>("不能");
+        boss.F_定身(2);
+        测试工具.F_运行(1.9f);
+        Assert.True(boss._Is被定);
+        Assert.Equal(状态.站立, boss._FSM.currStateName);
+        Assert.Equal(0, boss._Data._Mono组件._Ani.speed);
+        float 血 = boss._Data._Curr生命;
+        boss.BeAttack(F_攻击(10));
+        // (10 + buff 1402 = 10) × (1 + buff 1403 = 0.1)
+        Assert.Equal(血 - 22, boss._Data._Curr生命, 3);
+        测试工具.F_运行(0.2f);
+        Assert.False(boss._Is被定);
+        Assert.NotEqual(0, boss._Data._Mono组件._Ani.speed);
+    }
+
+    [Fact]
+    public void 共用_死亡后得胜并记录击败()
+    {
+        var boss = F_开战<EnemyAI_Boss>("不能");
+        var 墙 = Object.FindObjectOfType<C_Boss生成器>()._List_二进墙;
+        Assert.Contains(墙, w => w.activeSelf);
+        boss.BeAttack(F_攻击(99999));
+        Assert.Equal(状态.死亡, boss._FSM.currStateName);
+        测试工具.F_运行(2);
+        Assert.True(UIManager.Instance._Data._UI_InGame._UI_InGame_得胜._可见性);
+        测试工具.F_运行(3);
+        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.不能));
+        Assert.True(boss == null);
+        Assert.DoesNotContain(墙, w => w.activeSelf);
+    }
 
     [Fact]
     public void 不能_架势减半不僵直仍被击退()
@@ -56,13 +120,13 @@ public class Boss测试
         var boss = F_开战<EnemyAI_不能>("不能");
         F_等状态(boss, 状态.攻击, 8);
         float 血 = boss._Data._Curr生命;
-        F_事件(boss, "F_开启攻击架势");
+        测试工具.F_事件(boss, "F_开启攻击架势");
         boss.BeAttack(F_攻击(20, 500));
         Assert.Equal(血 - 10, boss._Data._Curr生命);
         Assert.Equal(状态.攻击, boss._FSM.currStateName);
         Assert.Equal(8, boss._Data._Mono组件._Rb2D.velocity.x * Math.Sign(boss.transform.position.x - PC.transform.position.x), 3);
         // The stagger built while braced lands on the first hit after the brace.
-        F_事件(boss, "F_关闭攻击架势");
+        测试工具.F_事件(boss, "F_关闭攻击架势");
         boss.BeAttack(F_攻击(20));
         Assert.Equal(血 - 30, boss._Data._Curr生命);
         Assert.Equal(状态.僵直, boss._FSM.currStateName);
@@ -83,7 +147,7 @@ public class Boss测试
         boss.BeAttack(F_攻击(1000));
         boss.BeAttack(F_攻击(400));
         Assert.Equal((-1f, 880f), (d._Curr生命_盾, d._Curr生命));
-        F_运行(2.9f);
+        测试工具.F_运行(2.9f);
         Assert.Equal(状态.僵直, boss._FSM.currStateName);
         F_等状态(boss, 状态.站立, 0.2f);
         Assert.Equal(600, d._Curr生命_盾);
@@ -95,37 +159,37 @@ public class Boss测试
         Assert.Equal(1.33f, 组件._Ani.speed);
         boss.BeAttack(F_攻击(100));
         Assert.Equal(880, d._Curr生命);
-        F_事件(boss, "F_攻击结束");
+        测试工具.F_事件(boss, "F_攻击结束");
 
         Camera 镜头 = CameraController.Instance._Camera;
-        F_事件(boss, "F_Ani招式_飞天巨斧前改变位置");
+        测试工具.F_事件(boss, "F_Ani招式_飞天巨斧前改变位置");
         Assert.Equal(16, Math.Abs(boss.transform.position.x));
-        F_事件(boss, "F_Ani招式_设置巨斧专属镜头");
-        F_事件(boss, "F_Ani招式_生成巨斧特效");
-        F_运行(2);
+        测试工具.F_事件(boss, "F_Ani招式_设置巨斧专属镜头");
+        测试工具.F_事件(boss, "F_Ani招式_生成巨斧特效");
+        测试工具.F_运行(2);
         Assert.Equal((15f, 0f), (镜头.orthographicSize, 镜头.transform.position.x));
-        F_事件(boss, "F_Ani招式_关闭巨斧专属镜头");
-        F_运行(3);
+        测试工具.F_事件(boss, "F_Ani招式_关闭巨斧专属镜头");
+        测试工具.F_运行(3);
         Assert.False(CameraController.Instance._由外部控制中);
         Assert.Equal(Launcher._镜头默认大小, 镜头.orthographicSize);
 
         int 狗 = 0;
         foreach (var (招式, 条) in new[] { ("一条狗", 1), ("两条狗", 2), ("一堆狗_V阵", 9), ("一堆狗_1字长蛇阵", 9) })
         {
-            F_事件(boss, "F_Ani招式_" + 招式);
+            测试工具.F_事件(boss, "F_Ani招式_" + 招式);
             Assert.Equal(狗 += 条, F_数量<Enemy_二郎神_的狗>());
         }
-        F_事件(boss, "F_Ani招式_触发飞剑雨");
-        F_运行(2.3f);
+        测试工具.F_事件(boss, "F_Ani招式_触发飞剑雨");
+        测试工具.F_运行(2.3f);
         Assert.Equal(66, F_数量<Enemy_二郎神_飞剑雨飞剑>());
-        F_事件(boss, "F_Ani招式_触发空间斩");
+        测试工具.F_事件(boss, "F_Ani招式_触发空间斩");
         Assert.True(boss._Enemy_二郎神_空间斩.gameObject.activeSelf);
         Assert.Equal(48, boss._Enemy_二郎神_空间斩._伤害, 3);
-        F_事件(boss, "F_Ani招式_发射弓箭");
+        测试工具.F_事件(boss, "F_Ani招式_发射弓箭");
         Assert.Equal(1, F_数量<C_弹道_弓箭>());
-        F_事件(boss, "F_MonoAni_生成_飞轮");
+        测试工具.F_事件(boss, "F_MonoAni_生成_飞轮");
         Assert.Equal(1, F_数量<Enemy_火焰山土地_散射墨弹>());
-        F_运行(1);
+        测试工具.F_运行(1);
         Assert.Equal(0, F_数量<Enemy_火焰山土地_散射墨弹>());
     }
 
@@ -137,15 +201,15 @@ public class Boss测试
         var 火山 = Object.FindObjectOfType<Enemy_火山_真火山>();
         var 墙 = Object.FindObjectOfType<C_Boss生成器>()._List_二进墙;
         测试工具.F_轴(1, 0);
-        F_运行(走);
+        测试工具.F_运行(走);
         测试工具.F_轴(0, 0);
         火山.BeAttack(F_攻击(10));
-        F_运行(0.5f);
+        测试工具.F_运行(0.5f);
         Assert.Contains(火山._Text_对话文本.text, 火山._List_挨打发言);
         int 次 = 1;
         for (; 次 < 30 && !火山._Ani.GetCurrentAnimatorStateInfo(0).IsName("变身"); 次++) 火山.BeAttack(F_攻击(10));
         Assert.InRange(次, 16, 21);
-        F_事件(火山, "F_Ani_创建_火山EnemyAI");
+        测试工具.F_事件(火山, "F_Ani_创建_火山EnemyAI");
         Assert.All(墙, w => Assert.True(w.activeSelf));
         EngineHost.Step();
         F_跳过对话();
@@ -167,36 +231,36 @@ public class Boss测试
         var 出招 = boss._Data._Mono组件._Enemy出招控制器;
         出招.F_设置下一招固定招式("黑客攻击");
         F_等状态(boss, 状态.攻击, 8);
-        F_运行(1.2f);
+        测试工具.F_运行(1.2f);
         Assert.Contains(Object.FindObjectsOfType<Enemy_邪恶红发人_弹幕文字>(), 字 => 字._Text.text.Length == 1);
-        F_事件(boss, "F_招式Ani_生成火雨");
-        F_运行(1.5f);
+        测试工具.F_事件(boss, "F_招式Ani_生成火雨");
+        测试工具.F_运行(1.5f);
         var 火雨 = Object.FindObjectsOfType<Enemy_邪恶红发人_火雨>();
         Assert.InRange(火雨.Length, 4, 6);
-        F_事件(火雨[0], "F_Ani_生成爆炸特效");
+        测试工具.F_事件(火雨[0], "F_Ani_生成爆炸特效");
         Assert.NotNull(GameObject.Find("火雨_爆炸特效(Clone)"));
-        F_事件(boss, "F_招式Ani_召唤火山");
+        测试工具.F_事件(boss, "F_招式Ani_召唤火山");
         Assert.Equal(1, F_数量<Enemy_邪恶红发人_召唤火山>());
-        F_运行(2.5f);
+        测试工具.F_运行(2.5f);
         Assert.NotNull(GameObject.Find("火焰弹爆炸伤害(Clone)"));
-        F_事件(boss, "F_招式Ani_发射螺旋丸");
+        测试工具.F_事件(boss, "F_招式Ani_发射螺旋丸");
         // It blasts where it hits.
         F_等到(() => GameObject.Find("螺旋丸_爆炸特效(Clone)") != null, 2);
 
         // Half health: the power-up, then 地爆天星, its blast shaking the camera.
-        F_事件(boss, "F_攻击结束");
+        测试工具.F_事件(boss, "F_攻击结束");
         boss.BeAttack(F_攻击(boss._Data._MaxHP / 2));
         F_等到(() => F_动画(boss, "攻击_5_爆气"), 12);
-        F_事件(boss, "F_招式Ani_爆气");
+        测试工具.F_事件(boss, "F_招式Ani_爆气");
         Assert.Same(boss._List_招式名字_2, 出招._List_招式名字);
         Assert.Equal(2.8f, boss._Data._Mono组件._Ani.speed, 3);
-        F_事件(boss, "F_攻击结束");
+        测试工具.F_事件(boss, "F_攻击结束");
         F_等到(() => F_动画(boss, "攻击_6_地爆天星"), 12);
-        F_事件(boss, "F_招式Ani_地爆天星");
+        测试工具.F_事件(boss, "F_招式Ani_地爆天星");
         var 地爆天星 = Array.Find(Object.FindObjectsOfType<Enemy_邪恶红发人_火雨>(), h => h._是地爆天星);
         Assert.Equal(5, 地爆天星.transform.localScale.x);
-        F_事件(地爆天星, "F_Ani_生成爆炸特效");
-        F_运行(0.1f);
+        测试工具.F_事件(地爆天星, "F_Ani_生成爆炸特效");
+        测试工具.F_运行(0.1f);
         Assert.NotEqual(0, CameraController.Instance._Camera.transform.localPosition.x);
     }
 
@@ -210,39 +274,39 @@ public class Boss测试
         var 全部 = new[] { 剑, 伞, 龙, 琵琶 };
         int[] F_态() => Array.ConvertAll(全部, g => g._当前状态);
         Camera 镜头 = CameraController.Instance._Camera;
-        F_运行(1.7f);
+        测试工具.F_运行(1.7f);
         Assert.Equal((15f, 0f), (镜头.orthographicSize, 镜头.transform.position.x));
         Assert.Equal(new[] { 0, 0, 0, 0 }, F_态());
         F_跳过对话();
         Assert.Equal(new[] { 6, 6, 0, 0 }, F_态());
-        F_运行(1.5f);
+        测试工具.F_运行(1.5f);
         Assert.False(CameraController.Instance._由外部控制中);
         Assert.Equal(Launcher._镜头默认大小 + 3, 镜头.orthographicSize);
 
         void F_复活(params Enemy_四_Base[] 天王)
         {
-            foreach (var g in 天王) F_事件(g, "F_Ani_复活结束");
+            foreach (var g in 天王) 测试工具.F_事件(g, "F_Ani_复活结束");
             Assert.All(天王, g => Assert.Equal(1, g._当前状态));
         }
         void F_等攻击(Enemy_四_Base g) => F_等到(() => g._当前状态 == 2, 6);
         F_复活(剑, 伞);
         F_等攻击(剑);
-        F_事件(剑, "F_Ani_召唤剑_出现");
+        测试工具.F_事件(剑, "F_Ani_召唤剑_出现");
         var 召唤剑 = ai._Enemy_四_剑._Enemy_四_剑_召唤剑;
         Assert.True(召唤剑.gameObject.activeSelf);
         Assert.Equal(PC.transform.position, 召唤剑.transform.position);
         F_等攻击(伞);
-        F_事件(伞, "F_Ani_召唤伞_出现");
+        测试工具.F_事件(伞, "F_Ani_召唤伞_出现");
         var 召唤伞 = ai._Enemy_四_伞._Enemy_四_伞_召唤伞;
-        F_事件(召唤伞, "F_进入跟随阶段");
+        测试工具.F_事件(召唤伞, "F_进入跟随阶段");
         float 起点 = 召唤伞.transform.position.x;
         测试工具.F_轴(-1, 0);
-        F_运行(1);
+        测试工具.F_运行(1);
         测试工具.F_轴(0, 0);
-        F_运行(1);
+        测试工具.F_运行(1);
         Assert.True(起点 - 召唤伞.transform.position.x > 2);
         Assert.InRange(F_距(召唤伞), 0.9f, 1.1f);
-        F_事件(召唤伞, "F_Ani_召雷");
+        测试工具.F_事件(召唤伞, "F_Ani_召雷");
         Assert.NotNull(GameObject.Find("小落雷_攻击判断(Clone)"));
 
         // Down to 30%: health is held there and the pair feigns death; the bar shows the sum.
@@ -250,19 +314,19 @@ public class Boss测试
         伞.BeAttack(F_攻击(900));
         Assert.Equal((4, 300f, 4), (剑._当前状态, 剑._Curr生命, 伞._当前状态));
         Assert.Equal(2600f / 4000, ai._UI_BossHP._Img_HP.fillAmount, 3);
-        F_运行(1.7f);
+        测试工具.F_运行(1.7f);
         Assert.Equal(new[] { 4, 4, 6, 6 }, F_态());
         F_复活(龙, 琵琶);
         F_等攻击(琵琶);
-        F_事件(琵琶, "F_Ani_琵琶攻击");
+        测试工具.F_事件(琵琶, "F_Ani_琵琶攻击");
         Assert.Equal(1, F_数量<C_弹道_弓箭>());
         F_等攻击(龙);
-        F_事件(龙, "F_Ani_召唤龙");
+        测试工具.F_事件(龙, "F_Ani_召唤龙");
         var 召唤龙 = ai._Enemy_四_龙._Enemy_四_龙_召唤龙;
         Assert.Equal(5, Math.Abs(召唤龙._Rb2D.velocity.x));
         龙.BeAttack(F_攻击(900));
         琵琶.BeAttack(F_攻击(900));
-        F_运行(1.7f);
+        测试工具.F_运行(1.7f);
         Assert.Equal(new[] { 6, 6, 6, 6 }, F_态());
         F_复活(全部);
 
@@ -270,17 +334,17 @@ public class Boss测试
         var 得胜 = UIManager.Instance._Data._UI_InGame._UI_InGame_得胜;
         foreach (var g in 全部)
         {
-            F_运行(1.3f);
+            测试工具.F_运行(1.3f);
             Assert.False(得胜._可见性);
             g.BeAttack(F_攻击(900));
             Assert.Equal(5, g._当前状态);
         }
         ai.F_检测假死();
-        F_运行(1.3f);
+        测试工具.F_运行(1.3f);
         Assert.True(得胜._可见性);
-        F_运行(3);
+        测试工具.F_运行(3);
         F_跳过对话();
-        F_运行(2);
+        测试工具.F_运行(2);
         Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败(20710));
         Assert.Equal(999, PC._Data._Curr酒);
         Assert.True(ai == null);
@@ -293,10 +357,10 @@ public class Boss测试
         var boss = F_开战<EnemyAI_黑熊精>("黑熊精");
         var 组件 = boss._Data._Mono组件;
         boss.BeAttack(F_攻击(500));
-        F_事件(boss, "F_攻击结束");
+        测试工具.F_事件(boss, "F_攻击结束");
         F_等状态(boss, 状态.攻击, 8);
         Assert.Same(boss._List_招式名字_1, 组件._Enemy出招控制器._List_招式名字);
-        F_事件(boss, "F_攻击结束");
+        测试工具.F_事件(boss, "F_攻击结束");
         // Under 53%: the next attack is the black-wind dash, hidden on the no-collision layer and untouchable.
         boss.BeAttack(F_攻击(100));
         F_等状态(boss, 状态.攻击, 8);
@@ -304,7 +368,7 @@ public class Boss测试
         Assert.False(组件._SR_Model.gameObject.activeSelf);
         Assert.Equal(15, boss.gameObject.layer);
         Assert.True(boss._PS_黑风.isPlaying);
-        F_运行(0.5f);
+        测试工具.F_运行(0.5f);
         Assert.True(组件._Rb2D.velocity.magnitude > 10);
         boss.BeAttack(F_攻击(100));
         boss.F_定身(2);

@@ -60,9 +60,8 @@ public class 化形测试
     public void 冷却不低于1秒()
     {
         F_化形(2002);
-        object 表 = typeof(MyDataManager).GetMethod("F_数据", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MyDataManager.Instance, null);
-        var 加成 = (System.Collections.Generic.Dictionary<int, float>)表.GetType().GetField("_Dict_等级加成").GetValue(表);
-        加成[(int)TypeName_Player.化形冷却缩短] = 100;
+        // A 3 s cooldown less the level buff of 5 s.
+        MyDataManager.F_Get_Player_技能(2002)._冷却时间 = 3;
         测试工具.F_运行(1);
         F_按键(KeyCode.Alpha4, 0.1f);
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);

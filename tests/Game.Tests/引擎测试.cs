@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The engine stand-in (issue 2): a given class on it alone, then the rules the jobs rest on.
+/// </summary>
 public class 引擎测试
 {
     [Fact]

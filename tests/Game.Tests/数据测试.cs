@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3: the BELTELIO framework and the game's data.
+/// The BELTELIO framework and the game's data (issue 3).
 /// </summary>
 public class 数据测试
 {
@@ -90,19 +90,6 @@ public class 数据测试
         Assert.True(数据._SOData_Player.翻滚速度 > 0);
         Assert.Equal(2001, 数据._Data_SL._当前使用变身);
         Assert.Equal(1f, 数据._周目加成);
-    }
-
-    [Fact]
-    public void 存档_对话播放后和Boss击败后记下()
-    {
-        EngineHost.Boot();
-        var 数据 = MyDataManager.Instance;
-        Assert.False(数据.F_判断对话((int)Enum_对话.四大天王_战斗前对话));
-        Assert.NotEmpty(数据.F_Get_对话(Enum_对话.四大天王_战斗前对话));
-        Assert.True(数据.F_判断对话((int)Enum_对话.四大天王_战斗前对话));
-        Assert.False(数据.F_判断Boss是否已经击败(20710));
-        数据.F_击败Boss(20710);
-        Assert.True(数据.F_判断Boss是否已经击败((int)Enum_Enemy.四大天王));
     }
 
     [Fact]

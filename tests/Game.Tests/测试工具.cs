@@ -8,8 +8,10 @@ using Xunit;
 /// </summary>
 public static class 测试工具
 {
+    /// <summary>Random starts from the seed a fresh host process has, whatever ran before.</summary>
     public static void F_启动(string 关卡名)
     {
+        Random.InitState(0);
         Assert.True(关卡.F_启动(关卡名));
     }
 
@@ -41,8 +43,9 @@ public static class 测试工具
         EngineHost.SetAxis("Vertical", v);
     }
 
-    public static void F_事件(string 物体, string 方法)
+    /// <summary>A clip event, as the host's `event` sends it to the object.</summary>
+    public static void F_事件(Component 物体, string 方法)
     {
-        GameObject.Find(物体).SendMessage(方法);
+        物体.SendMessage(方法);
     }
 }

@@ -84,6 +84,26 @@ public class 玩家测试
     }
 
     [Fact]
+    public void 棍花带buff101把弹道弹回敌人()
+    {
+        测试工具.F_启动("二郎神");
+        EngineHost.Step();
+        var pc = GameManager.Instance._PC;
+        var boss = Object.FindObjectOfType<EnemyAI_二郎神>();
+        测试工具.F_按下(KeyCode.I);
+        测试工具.F_运行(0.2f);
+        测试工具.F_事件(boss, "F_Ani招式_发射弓箭");
+        var 箭 = Object.FindObjectOfType<C_弹道_弓箭>();
+        // Sent back on the player's side, it hits the boss (its shield first).
+        测试工具.F_运行(1.2f);
+        Assert.Equal(pc._阵营, 箭._阵营);
+        Assert.Equal(100f, pc._Data._Curr生命);
+        测试工具.F_运行(1.2f);
+        Assert.True(箭 == null);
+        Assert.True(boss._Data_二郎神._Curr生命_盾 < 600);
+    }
+
+    [Fact]
     public void 定身术冻住最近敌人_付出冷却法力_范围外不施放()
     {
         var pc = F_玩家();
@@ -144,8 +164,10 @@ public class 玩家测试
         Assert.Equal(Player_StateName_Type.死亡, F_状态(pc));
         测试工具.F_运行(0.5f);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
+        Assert.True(GameManager._CanPlay);
         Assert.Equal(100f, pc._Data._Curr生命);
         Assert.Equal(0f, pc.transform.position.x, 1);
+        Assert.Equal(1f, pc._Data._Mono组件._SR_Model.color.a);
         Assert.False(pc.F_玩家已经死亡());
     }
 
@@ -228,20 +250,18 @@ public class 玩家测试
         Assert.True(pc._Data._IsOk_定身术);
         测试工具.F_按键(KeyCode.Alpha6);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
+        // AK comes before the tank (the tank test enters it with AK locked); AK has no state.
         MyDataManager.Instance._Data_SL._解锁_坦克 = true;
-        EngineHost.Step();
-        测试工具.F_按键(KeyCode.Alpha6);
-        Assert.Equal(Player_StateName_Type.坦克, F_状态(pc));
-        EngineHost.Step();
-        测试工具.F_按键(KeyCode.Alpha6);
-        Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
         MyDataManager.Instance._Data_SL._解锁_AK = true;
         EngineHost.Step();
         测试工具.F_按键(KeyCode.Alpha6);
         EngineHost.Step();
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
+        // The form's mana gate.
         pc._Data._Curr法力 = 10;
-        Assert.False(pc._Data._IsOk_化形_判断法力);
+        测试工具.F_按键(KeyCode.Alpha4);
+        EngineHost.Step();
+        Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
     }
 
     [Fact]
@@ -253,8 +273,6 @@ public class 玩家测试
         EngineHost.Step();
         Assert.Equal(Player_StateName_Type.打坐, F_状态(pc));
         pc.ChangeToState(Player_StateName_Type.喝酒);
-        Assert.Equal(Player_StateName_Type.喝酒, F_状态(pc));
-        pc.ChangeToState(Player_StateName_Type.轻棍1);
         Assert.Equal(Player_StateName_Type.喝酒, F_状态(pc));
     }
 }

@@ -60,6 +60,7 @@ public class 界面测试
         var 对话 = F_界面()._UI_InGame_对话;
         int 回调次数 = 0;
 
+        Assert.False(MyDataManager.Instance.F_判断对话((int)Enum_对话.二郎神_战斗前对话));
         UIManager.Instance.F_触发对话(Enum_对话.二郎神_战斗前对话, () => 回调次数++);
         测试工具.F_运行(0.1f);
         Assert.True(对话._可见性);
@@ -180,24 +181,5 @@ public class 界面测试
         Vector3 本地 = 镜头._Camera.transform.localPosition;
         Assert.Equal(0, 本地.x, 3);
         Assert.Equal(Launcher._镜头偏移.y, 本地.y, 3);
-    }
-
-    [Fact]
-    public void 重生_回到出生点_属性回满_立即正常移动()
-    {
-        测试工具.F_启动("不能");
-        var pc = GameManager.Instance._PC;
-        pc._Data._已经触发四姐名刀 = true;
-        pc.transform.position = new Vector3(-10, 1);
-        pc._Data._Curr生命 = 0;
-        pc.ChangeToState(Player_StateName_Type.死亡);
-        测试工具.F_运行(1);
-        Assert.False(GameManager._CanPlay);
-        测试工具.F_运行(2);
-        Assert.True(GameManager._CanPlay);
-        Assert.Equal(Player_StateName_Type.正常移动, pc._FSM.currStateName);
-        Assert.Equal(pc._Data._Max生命, pc._Data._Curr生命);
-        Assert.Equal(0, pc.transform.position.x, 1);
-        Assert.Equal(1f, pc.GetComponent<PlayerMono组件>()._SR_Model.color.a);
     }
 }
