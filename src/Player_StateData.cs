@@ -143,10 +143,10 @@ public class Player_StateData
         _Curr生命 = _mCurr生命;
     }
 
-    /// <summary>The one-time revive: once, while the level buff grants it.</summary>
+    /// <summary>The one-time revive: once.</summary>
     public bool F_可以触发四姐名刀()
     {
-        return !_已经触发四姐名刀 && MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(2016) > 0.5f;
+        return !_已经触发四姐名刀;
     }
 
     /// <summary>Move-speed bonus of the level buffs (0.2 makes 10 into 12).</summary>
