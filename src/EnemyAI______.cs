@@ -256,6 +256,8 @@ public class EnemyState_红发人_攻击 : EnemyState_Boss
 
         string str = _Mono组件._Enemy出招控制器.F_获得一个招式();
         Debug.LogError("EnemyState_红发人_攻击 str:" + str);
+        // Immune while powering up; OnExit clears it.
+        _Mono_邪恶红发人._转阶段中 = str == "攻击_5_爆气";
 
         if (str == "黑客攻击")
         {

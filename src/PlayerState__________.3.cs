@@ -88,6 +88,7 @@ public class PlayerState_化形_黄龙_重攻击 : PlayerState_化形_Base
         _Data._Mono组件_化形.StopAllCoroutines();
         _Data._Rb2D.drag = 5;
         _Data._Mono组件_化形._C_攻击判断._是蓄力攻击 = false;
+        _Data._不可受击状态 = false;
     }
 
 

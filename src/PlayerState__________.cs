@@ -26,9 +26,8 @@ public class PlayerState_化形_广智_重攻击 : PlayerState_化形_Base
     public override void OnEnter()
     {
         _Data._释放蓄力状态 = true;
-        // Any other option (for example 普通) starts nothing, so the state stays entered until
-        // something else changes it.
-        if (_Data._重击选项 == Enum_化形_重攻击.单手突刺)
+        // 普通, the option of a heavy press from 正常移动, thrusts too.
+        if (_Data._重击选项 == Enum_化形_重攻击.单手突刺 || _Data._重击选项 == Enum_化形_重攻击.普通)
         {
             _Data.F_设置攻击(突刺);
             _Data._Mono组件_化形.StartCoroutine(Cor_突刺());

@@ -41,7 +41,7 @@ public class PlayerState_死亡 : Player_StateBase
     {
         _Ani.Play(AniID._Player_死亡前跳跃);
         _Rb2D.velocity = (30f) * new Vector2(_Mono.transform.position.x - _Mono._BeAttack_Pos.x, 0f).normalized;
-        _Mono.F_玩家转向_强制(_Mono._BeAttack_Pos.x);
+        _Mono.F_玩家转向_强制(_Mono._BeAttack_Pos.x - _Mono.transform.position.x);
 
         _Mono组件._SR_名刀.DOFade(0.8f, 0.25f);
 
@@ -65,7 +65,7 @@ public class PlayerState_死亡 : Player_StateBase
     {
         _Ani.Play(AniID._Player_死亡前跳跃);
         _Rb2D.velocity = (30f) * new Vector2(_Mono.transform.position.x - _Mono._BeAttack_Pos.x, 0f).normalized;
-        _Mono.F_玩家转向_强制(_Mono._BeAttack_Pos.x);
+        _Mono.F_玩家转向_强制(_Mono._BeAttack_Pos.x - _Mono.transform.position.x);
 
 
         BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_死亡();

@@ -251,9 +251,12 @@ public class Boss测试
         测试工具.F_事件(boss, "F_攻击结束");
         boss.BeAttack(F_攻击(boss._Data._MaxHP / 2));
         F_等到(() => F_动画(boss, "攻击_5_爆气"), 12);
+        float 爆气前生命 = boss._Data._Curr生命;
+        boss.BeAttack(F_攻击(10));
+        Assert.Equal(爆气前生命, boss._Data._Curr生命);
         测试工具.F_事件(boss, "F_招式Ani_爆气");
         Assert.Same(boss._List_招式名字_2, 出招._List_招式名字);
-        Assert.Equal(2.8f, boss._Data._Mono组件._Ani.speed, 3);
+        Assert.Equal(1.3f, boss._Data._Mono组件._Ani.speed, 3);
         测试工具.F_事件(boss, "F_攻击结束");
         F_等到(() => F_动画(boss, "攻击_6_地爆天星"), 12);
         测试工具.F_事件(boss, "F_招式Ani_地爆天星");

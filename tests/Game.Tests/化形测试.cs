@@ -115,6 +115,13 @@ public class 化形测试
         Assert.Equal(TypeName_化形.重攻击, 子状态);
         Assert.True(F_动画("突刺_0"));
         测试工具.F_运行(1.2f);
+        // From 正常移动 the heavy key thrusts too, and the form comes back.
+        Assert.Equal(TypeName_化形.正常移动, 子状态);
+        数据._Curr神力 = 40;
+        F_按键(KeyCode.K, 0.1f);
+        Assert.True(F_动画("突刺_0"));
+        测试工具.F_运行(1.2f);
+        Assert.Equal(TypeName_化形.正常移动, 子状态);
 
         数据._Curr神力 = 40;
         数据._Curr蓄力 = 数据._Max蓄力;
@@ -170,7 +177,7 @@ public class 化形测试
         float 生命 = 数据._Curr生命;
         PC.BeAttack(F_攻击(50, true));
         Assert.Equal(生命, 数据._Curr生命);
-        Assert.Equal(30, 数据._Curr蓄力);
+        Assert.Equal(3, 数据._Curr蓄力);
         测试工具.F_运行(1.5f);
 
         数据._Curr神力 = 40;
@@ -179,6 +186,12 @@ public class 化形测试
         Assert.True(F_动画("攻击_插刀磁暴_空中龙车_四连_1_起手"));
         F_按键(KeyCode.K, 0.4f);
         Assert.True(F_动画("攻击_插刀磁暴_空中龙车_四连_2_冲刺后升空"));
+        // Once the chain has landed, hits land again.
+        测试工具.F_运行(4f);
+        Assert.Equal(TypeName_化形.正常移动, 子状态);
+        生命 = 数据._Curr生命;
+        PC.BeAttack(F_攻击(10, false));
+        Assert.True(数据._Curr生命 < 生命);
     }
 
     [Fact]

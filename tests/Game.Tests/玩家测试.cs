@@ -147,9 +147,13 @@ public class 玩家测试
     public void 死亡_先名刀复活无敌_再死则倒地并重生()
     {
         var pc = F_玩家();
+        // The hit comes from x 5, left of the player: it turns to face it.
+        pc.transform.position = new Vector3(10, 1);
         pc.BeAttack(F_攻击(150));
         Assert.Equal(Player_StateName_Type.死亡, F_状态(pc));
         Assert.True(pc._Data._名刀司命);
+        测试工具.F_运行(0.1f);
+        Assert.False(pc._Data._朝向右边);
         测试工具.F_运行(0.5f);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
         pc.BeAttack(F_攻击(10));
