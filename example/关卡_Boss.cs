@@ -35,7 +35,7 @@ public static partial class 关卡
         火山生成器._Boss生成器 = 生成器;
         火山生成器._Enemy_火山_真火山 = 真火山;
         火山生成器._BossName = Enum_Enemy.邪恶红发人;
-        火山生成器._GO_烟雾爆炸特效 = Prefab_Boss.F_特效("烟雾爆炸特效");
+        火山生成器._GO_烟雾爆炸特效 = Prefab工具.F_特效("烟雾爆炸特效");
     }
 
     static partial void F_构建_四大天王()

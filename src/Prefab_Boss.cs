@@ -32,25 +32,10 @@ public static class Prefab_Boss
         return root.AddComponent<T>();
     }
 
-    /// <summary>A trigger hitbox of the enemy side on the attack layer.</summary>
+    /// <summary>A trigger hitbox of the enemy side.</summary>
     public static C_攻击判断 F_攻击判断(GameObject parent, string 名字, Vector3 pos, Vector2 size)
     {
-        GameObject go = Prefab工具.F_子物体(parent, 名字, pos);
-        go.layer = (int)GameData.LayerName.物理攻击;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = size;
-        var c = go.AddComponent<C_攻击判断>();
-        c._阵营 = (int)Enum_阵营ID.敌人;
-        return c;
-    }
-
-    /// <summary>A blank effect prefab.</summary>
-    public static GameObject F_特效(string 名字)
-    {
-        GameObject go = Prefab工具.F_创建预制体(名字);
-        go.AddComponent<SpriteRenderer>();
-        return go;
+        return Prefab工具.F_攻击判断(parent, 名字, pos, size, Enum_阵营ID.敌人);
     }
 
     /// <summary>A spawner at a position holding a boss prefab, with its arena walls.</summary>
@@ -94,7 +79,7 @@ public static class Prefab_黑熊精
         ai._List_招式名字_1 = new List<string> { "攻击_三连挥刃", "攻击_双手砸地" };
         ai._List_招式名字_2 = new List<string> { "攻击_三连挥刃_火", "攻击_双手砸地_巨大", "黑风冲刺" };
         ai._Tsf_双手砸地_巨大 = Prefab工具.F_子物体(ai.gameObject, "双手砸地_巨大", new Vector3(3f, 0f)).transform;
-        ai._GO_砸地特效_巨大 = Prefab_Boss.F_特效("砸地特效_巨大");
+        ai._GO_砸地特效_巨大 = Prefab工具.F_特效("砸地特效_巨大");
         ai._PS_黑风 = Prefab工具.F_子组件<ParticleSystem>(ai.gameObject, "黑风");
         ai._PS_扩散 = Prefab工具.F_子组件<ParticleSystem>(ai.gameObject, "扩散");
         return ai;

@@ -32,8 +32,8 @@ public static class Prefab_二郎神
         ai._Tsf_弓箭 = Prefab工具.F_子物体(go, "弓箭位置", new Vector3(1.5f, 1f)).transform;
         ai._Tsf_巨斧 = Prefab工具.F_子物体(go, "巨斧位置", new Vector3(3f, 0f)).transform;
         ai._Tsf_飞轮 = Prefab工具.F_子物体(go, "飞轮位置", new Vector3(1f, 1.5f)).transform;
-        ai._GO_Enemy_步云鹿_重踏特效 = Prefab_Boss.F_特效("步云鹿_重踏特效");
-        ai._巨斧特效Prefab = Prefab_Boss.F_特效("巨斧特效");
+        ai._GO_Enemy_步云鹿_重踏特效 = Prefab工具.F_特效("步云鹿_重踏特效");
+        ai._巨斧特效Prefab = Prefab工具.F_特效("巨斧特效");
 
         var 飞箭雨 = Prefab工具.F_子组件<Enemy_二郎神_飞箭雨>(go, "二郎神_飞箭雨");
         飞箭雨._Tsf_List_飞剑 = Prefab工具.F_子物体(飞箭雨.gameObject, "飞剑").transform;

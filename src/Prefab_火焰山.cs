@@ -17,10 +17,10 @@ public static class Prefab_火焰山
         ai._Tsf_召唤火山 = Prefab工具.F_子物体(go, "召唤火山位置", new Vector3(3f, 0f)).transform;
         ai._Tsf_螺旋丸 = Prefab工具.F_子物体(go, "螺旋丸位置", new Vector3(1.5f, 1f)).transform;
         ai._Tsf_黑客攻击 = Prefab工具.F_子物体(go, "黑客攻击位置", new Vector3(1f, 1.5f)).transform;
-        ai._GO_爆炸特效Prefab = Prefab_Boss.F_特效("螺旋丸_爆炸特效");
+        ai._GO_爆炸特效Prefab = Prefab工具.F_特效("螺旋丸_爆炸特效");
 
         var 火雨 = Prefab工具.F_创建预制体("邪恶红发人_火雨").AddComponent<Enemy_邪恶红发人_火雨>();
-        火雨._GO_爆炸特效Prefab = Prefab_Boss.F_特效("火雨_爆炸特效");
+        火雨._GO_爆炸特效Prefab = Prefab工具.F_特效("火雨_爆炸特效");
         火雨._C_攻击判断 = Prefab_Boss.F_攻击判断(火雨.gameObject, "火雨_攻击判断", Vector3.zero, new Vector2(2f, 2f));
         ai._Enemy_邪恶红发人_火雨Prefab = 火雨;
 

@@ -52,15 +52,15 @@ public static class Prefab_玩家
 
         #region 化形
         mono._Mono组件_广智 = F_化形身体(root, "广智");
-        mono._Mono组件_广智._拍地板特效Prefab = F_特效("广智_拍地板特效");
+        mono._Mono组件_广智._拍地板特效Prefab = Prefab工具.F_特效("广智_拍地板特效");
         mono._Mono组件_寅虎 = F_化形身体(root, "寅虎");
         mono._Mono组件_黄龙 = F_化形身体(root, "黄龙");
         mono._Mono组件_二郎神 = F_化形身体(root, "二郎神");
         #endregion
 
         #region 特效
-        mono._GO_烟雾特效Prefab = F_特效("烟雾特效");
-        mono._GO_完美闪避残影Prefab = F_特效("完美闪避残影");
+        mono._GO_烟雾特效Prefab = Prefab工具.F_特效("烟雾特效");
+        mono._GO_完美闪避残影Prefab = Prefab工具.F_特效("完美闪避残影");
         mono._特效_火花Prefab = Prefab工具.F_创建预制体("特效_火花").AddComponent<特效_火花>();
         #endregion
 
@@ -69,27 +69,14 @@ public static class Prefab_玩家
     }
 
     #region 部件
-    /// <summary>An inactive trigger hitbox of the player's side on the attack layer.</summary>
+    /// <summary>An inactive trigger hitbox of the player's side.</summary>
     static C_攻击判断 F_攻击判断(GameObject parent, string name, Vector3 pos, Vector2 size, float 伤害)
     {
-        GameObject go = Prefab工具.F_子物体(parent, name, pos);
-        go.layer = (int)GameData.LayerName.物理攻击;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = size;
-        var c = go.AddComponent<C_攻击判断>();
-        c._阵营 = (int)Enum_阵营ID.玩家;
+        var c = Prefab工具.F_攻击判断(parent, name, pos, size, Enum_阵营ID.玩家);
         c._伤害 = 伤害;
         c._击退力度 = 10f;
-        go.SetActive(false);
+        c.gameObject.SetActive(false);
         return c;
-    }
-
-    static GameObject F_特效(string name)
-    {
-        GameObject go = Prefab工具.F_创建预制体(name);
-        go.AddComponent<SpriteRenderer>();
-        return go;
     }
 
     static PlayerState_坦克_坦克控制 F_坦克(GameObject root)
@@ -101,7 +88,7 @@ public static class Prefab_玩家
         tank._C_攻击判断 = F_攻击判断(tank.gameObject, "坦克_冲撞判断", new Vector3(2f, 1f), new Vector2(2f, 2f), 30f);
         tank._Tsf_枪口 = Prefab工具.F_子物体(tank.gameObject, "坦克_枪口", new Vector3(3f, 1.5f)).transform;
         tank._Tsf_枪焰 = Prefab工具.F_子物体(tank.gameObject, "坦克_枪焰位置", new Vector3(3.5f, 1.5f)).transform;
-        tank._GO_枪焰 = F_特效("坦克_枪焰");
+        tank._GO_枪焰 = Prefab工具.F_特效("坦克_枪焰");
         GameObject 爆炸 = Prefab工具.F_创建预制体("坦克_爆炸伤害范围");
         F_攻击判断(爆炸, "爆炸_攻击判断", Vector3.zero, new Vector2(3f, 3f), 80f).gameObject.SetActive(true);
         tank._CO_爆炸伤害范围 = 爆炸;

@@ -35,4 +35,25 @@ public static class Prefab工具
     {
         return F_子物体(parent, name, localPos).AddComponent<T>();
     }
+
+    /// <summary>A trigger hitbox of one side on the attack layer.</summary>
+    public static C_攻击判断 F_攻击判断(GameObject parent, string name, Vector3 localPos, Vector2 size, Enum_阵营ID 阵营)
+    {
+        GameObject go = F_子物体(parent, name, localPos);
+        go.layer = (int)GameData.LayerName.物理攻击;
+        var box = go.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = size;
+        var c = go.AddComponent<C_攻击判断>();
+        c._阵营 = (int)阵营;
+        return c;
+    }
+
+    /// <summary>A blank effect prefab.</summary>
+    public static GameObject F_特效(string name)
+    {
+        GameObject go = F_创建预制体(name);
+        go.AddComponent<SpriteRenderer>();
+        return go;
+    }
 }
