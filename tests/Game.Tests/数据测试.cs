@@ -64,9 +64,11 @@ public class 数据测试
         EngineHost.Boot();
         var 数据 = MyDataManager.Instance;
         var 招式 = new List<int> { 1010, 1016, 2016 };
+        // Each form's moves up to the last one its states read.
+        var 末招 = new Dictionary<int, int> { { 2001, 6 }, { 2002, 4 }, { 2003, 8 }, { 2004, 4 } };
         for (int 形 = 2001; 形 <= 2004; 形++)
         {
-            for (int n = 1; n <= 9; n++) { 招式.Add(形 * 100 + n); }
+            for (int n = 1; n <= 末招[形]; n++) { 招式.Add(形 * 100 + n); }
             招式.Add(形 * 100 + 50);
             招式.Add(形 * 100 + 51);
             Assert.NotNull(MyDataManager.F_Get_Player_技能(形));
@@ -100,9 +102,13 @@ public class 数据测试
         var 天王 = Object.FindObjectsOfType<Enemy_四_Base>();
         Assert.NotEmpty(天王);
         var 数据 = MyDataManager.Instance;
+        // A second playthrough scales them by 1.5.
+        数据._Data_SL._周目 = 2;
+        var 控制器 = Object.FindObjectOfType<EnemyAI_四_总控制器>();
         foreach (var 一个 in 天王)
         {
-            Assert.Equal(数据._SOData_Enemy.F_基础数值((int)一个._EnemyID)._生命值 * 数据._周目加成, 一个._MaxHP);
+            一个.F_Init(控制器, 0);
+            Assert.Equal(数据._SOData_Enemy.F_基础数值((int)一个._EnemyID)._生命值 * 1.5f, 一个._MaxHP);
         }
     }
 }
