@@ -2,35 +2,17 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Heavy attack for 二郎神: one overhead cleave with a short step in, then back to 正常移动.
+/// Heavy attack for 二郎神: as 寅虎's, but one overhead cleave with a short step in.
 /// </summary>
-public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_Base
+public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_寅虎_重攻击
 {
-    DataInfo_Player招式 劈山;
-
     public PlayerState_化形_二郎神_重攻击()
     {
-        劈山 = MyDataManager.F_Get_Player_招式系数(200404);
-    }
-
-    public override void OnEnter()
-    {
-        Debug.Log("二郎神_重攻击>>劈山");
-        _Data._释放蓄力状态 = true;
-        _Data.F_设置攻击(劈山);
-        _Data._Mono组件_化形.StartCoroutine(Cor_劈山());
-    }
-
-    public override void OnExit()
-    {
-        _Data._重击选项 = Enum_化形_重攻击.普通;
-        _Data._释放蓄力状态 = false;
-        _Data._Mono组件_化形.StopAllCoroutines();
-        _Data._Rb2D.drag = 5;
+        _招式 = MyDataManager.F_Get_Player_招式系数(200404);
     }
 
     #region 劈山
-    IEnumerator Cor_劈山()
+    protected override IEnumerator Cor_出招()
     {
         _Data._Mono组件_化形._Ani.Play("Player_重攻击", 0, 0);
         _Data._MonoPlayer.F_玩家转向(MyInputManager.Horizontal);

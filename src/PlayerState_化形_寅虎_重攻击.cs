@@ -6,23 +6,23 @@ using UnityEngine;
 /// </summary>
 public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
 {
-    DataInfo_Player招式 扑击;
+    protected DataInfo_Player招式 _招式;
 
     public PlayerState_化形_寅虎_重攻击()
     {
-        扑击 = MyDataManager.F_Get_Player_招式系数(200204);
+        _招式 = MyDataManager.F_Get_Player_招式系数(200204);
     }
 
     public override void OnEnter()
     {
-        Debug.Log("寅虎_重攻击>>扑击");
+        Debug.Log(GetType().Name);
         _Data._释放蓄力状态 = true;
-        _Data.F_设置攻击(扑击);
-        _Data._Mono组件_化形.StartCoroutine(Cor_扑击());
+        _Data.F_设置攻击(_招式);
+        _Data._Mono组件_化形.StartCoroutine(Cor_出招());
     }
 
     /// <summary>
-    /// Leaving mid-pounce stops the coroutine before it restores drag.
+    /// Leaving mid-move stops the coroutine before it restores drag.
     /// </summary>
     public override void OnExit()
     {
@@ -33,7 +33,7 @@ public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
     }
 
     #region 扑击
-    IEnumerator Cor_扑击()
+    protected virtual IEnumerator Cor_出招()
     {
         _Data._Mono组件_化形._Ani.Play("扑击");
         Vector2 currDir = new Vector2(_Data._朝向右边 ? 1 : -1, 0);
