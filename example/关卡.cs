@@ -12,9 +12,9 @@ public static partial class 关卡
     {
         if (Array.IndexOf(_关卡名, 名字) < 0) return false;
         EngineHost.Boot();
-        F_墙体("地面", new Vector3(0, -1), new Vector2(120, 2));
-        F_墙体("左墙", new Vector3(-61, 20), new Vector2(2, 44));
-        F_墙体("右墙", new Vector3(61, 20), new Vector2(2, 44));
+        Prefab工具.F_墙体("地面", new Vector3(0, -1), new Vector2(120, 2));
+        Prefab工具.F_墙体("左墙", new Vector3(-61, 20), new Vector2(2, 44));
+        Prefab工具.F_墙体("右墙", new Vector3(61, 20), new Vector2(2, 44));
         new GameObject("玩家出生点").transform.position = new Vector3(0, 1);
         switch (名字)
         {
@@ -28,14 +28,6 @@ public static partial class 关卡
         }
         new GameObject("Launcher").AddComponent<Launcher>();
         return true;
-    }
-
-    static void F_墙体(string 名字, Vector3 位置, Vector2 大小)
-    {
-        GameObject go = new GameObject(名字);
-        go.layer = LayerMask.NameToLayer("Wall");
-        go.transform.position = 位置;
-        go.AddComponent<BoxCollider2D>().size = 大小;
     }
 
     static partial void F_构建_不能();

@@ -9,7 +9,7 @@ public static partial class 关卡
     static partial void F_构建_马楼跳跳跳()
     {
         Object.Destroy(GameObject.Find("右墙"));
-        F_墙体("地面2", new Vector3(102, -1), new Vector2(60, 2));
+        Prefab工具.F_墙体("地面2", new Vector3(102, -1), new Vector2(60, 2));
         GameObject 死亡区域 = new GameObject("死亡区域");
         死亡区域.transform.position = new Vector3(60, -8);
         var box = 死亡区域.AddComponent<BoxCollider2D>();

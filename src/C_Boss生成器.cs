@@ -34,18 +34,20 @@ public class C_Boss生成器 : MonoBehaviour, IBoss生成器
     /// <summary>Walls down.</summary>
     public void F_初始化二进墙()
     {
-        foreach (var 墙体 in _List_二进墙)
-        {
-            墙体.SetActive(false);
-        }
+        F_设置二进墙(false);
     }
 
     /// <summary>Walls up.</summary>
     public void F_启用二进墙()
     {
+        F_设置二进墙(true);
+    }
+
+    void F_设置二进墙(bool 启用)
+    {
         foreach (var 墙体 in _List_二进墙)
         {
-            墙体.SetActive(true);
+            墙体.SetActive(启用);
         }
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class C_弹道 : MonoBehaviour
 {
-    public int _阵营 = 2;
+    public int _阵营 = (int)Enum_阵营ID.敌人;
     public float _速度 = 12;
     public float _击退力度 = 5;
     public float _存在时间 = 5;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Arrow (or text bullet): a projectile with a model and a launch angle.
+/// Arrow (or text bullet): a projectile with a model.
 /// </summary>
 public class C_弹道_弓箭 : C_弹道
 {

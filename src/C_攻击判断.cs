@@ -9,7 +9,7 @@ using UnityEngine;
 public class C_攻击判断 : MonoBehaviour
 {
     #region 顺劈版攻击判断
-    public int _阵营 = 2;
+    public int _阵营 = (int)Enum_阵营ID.敌人;
     public float _伤害 = 20;
     public float _击退力度 = 20;
     public float _僵直伤害;

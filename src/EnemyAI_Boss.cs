@@ -18,7 +18,7 @@ public class EnemyAI_Boss : MonoBehaviour, IBeAttack, I定身术
     protected Enemy_StateData_Base _mData;
     protected Enemy_StateData_Boss _mDataBoss;
 
-    public int _阵营 { get; set; } = 2;
+    public int _阵营 { get; set; } = (int)Enum_阵营ID.敌人;
     public Vector2 _BeAttack_Pos { get; set; }
     public float _BeAttack_击退力度 { get; set; }
 

@@ -47,7 +47,7 @@ public class EnemyAni招式 : MonoBehaviour
         _Mono组件._Rb2D.velocity = Vector2.zero;
     }
 
-    /// <summary>Clip curve of 不能's brace (half damage, no stagger).</summary>
+    /// <summary>Clip events of 不能's brace (half damage, no stagger).</summary>
     public void F_开启攻击架势()
     {
         ((EnemyAI_不能)_Mono)._攻击架势 = true;

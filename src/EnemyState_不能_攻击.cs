@@ -7,11 +7,11 @@ using UnityEngine;
 /// </summary>
 public class EnemyState_不能_攻击 : EnemyState_Boss
 {
-    DataInfo_Enemy招式数值 三连挥刃;
+    DataInfo_Enemy招式数值 _招式数值;
 
     public override EnemyState_Base Init(Enemy_StateData_Base data)
     {
-        三连挥刃 = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(23001);
+        _招式数值 = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(23001);
         return base.Init(data);
     }
 
@@ -19,8 +19,8 @@ public class EnemyState_不能_攻击 : EnemyState_Boss
     {
         _Rb2D.velocity = Vector2.zero;
         F_面向目标();
-        _Mono组件._C_攻击判断._伤害 = _Data._Atk * 三连挥刃._伤害系数;
-        _Mono组件._C_攻击判断._击退力度 = 三连挥刃._击退力度;
+        _Mono组件._C_攻击判断._伤害 = _Data._Atk * _招式数值._伤害系数;
+        _Mono组件._C_攻击判断._击退力度 = _招式数值._击退力度;
         string 招式名字 = _Mono组件._Enemy出招控制器.F_获得一个招式();
         _Ani.Play(招式名字, 0, 0f);
     }

@@ -7,13 +7,12 @@ using UnityEngine;
 public class EventArgs_数值Change<T> where T : EventArgs_数值Change<T>, new()
 {
     public float _Curr;
-    public float _A;
     public float _Max;
     public static event Action<T> _事件;
 
     public static void Trigger(float curr, float a, float max)
     {
-        _事件?.Invoke(new T { _Curr = curr, _A = a, _Max = max });
+        _事件?.Invoke(new T { _Curr = curr, _Max = max });
     }
 }
 

@@ -16,9 +16,10 @@ public class Launcher : MonoBehaviour
         GameManager._CanPlay = true;
         GameManager._10倍移速 = false;
 
-        var dataManager = MyDataManager.Instance;
+        // Reading each Instance brings that manager up.
+        _ = MyDataManager.Instance;
         var uiManager = UIManager.Instance;
-        var audioManager = AudioManager.Instance;
+        _ = AudioManager.Instance;
         var cameraController = CameraController.Instance;
 
         Vector3 出生点 = GameObject.Find("玩家出生点").transform.position;

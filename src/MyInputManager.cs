@@ -9,11 +9,21 @@ public static class MyInputManager
     public static float Horizontal => Input.GetAxisRaw("Horizontal");
     public static float Vertical => Input.GetAxisRaw("Vertical");
 
+    /// <summary>
+    /// A key and the state hooks it calls on press and on release.
+    /// </summary>
     public struct 按键
     {
-        public KeyCode 键;
-        public Action<Player_StateBase> 按下, 抬起;
-        public 按键(KeyCode k, Action<Player_StateBase> d, Action<Player_StateBase> u = null) { 键 = k; 按下 = d; 抬起 = u; }
+        public KeyCode _键;
+        public Action<Player_StateBase> _按下;
+        public Action<Player_StateBase> _抬起;
+
+        public 按键(KeyCode 键, Action<Player_StateBase> 按下, Action<Player_StateBase> 抬起 = null)
+        {
+            _键 = 键;
+            _按下 = 按下;
+            _抬起 = 抬起;
+        }
     }
 
     public static readonly 按键[] _按键表 =

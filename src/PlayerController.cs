@@ -11,7 +11,7 @@ public class PlayerController : MonoBehaviour, IBeAttack
     public BELTELIO_FSM<Player_StateName_Type, Player_StateBase> _FSM;
     public bool _m开启反弹弹道;
     public bool _静止玩家;
-    public int _阵营 { get; set; } = 1;
+    public int _阵营 { get; set; } = (int)Enum_阵营ID.玩家;
     public Vector2 _BeAttack_Pos { get; set; }
     public float _BeAttack_击退力度 { get; set; }
     private bool _有待切换;
@@ -49,13 +49,13 @@ public class PlayerController : MonoBehaviour, IBeAttack
         _Data.F_Update(Time.deltaTime);
         foreach (var 按键 in MyInputManager._按键表)
         {
-            if (Input.GetKeyDown(按键.键))
+            if (Input.GetKeyDown(按键._键))
             {
-                按键.按下?.Invoke(_FSM.currState);
+                按键._按下?.Invoke(_FSM.currState);
             }
-            if (Input.GetKeyUp(按键.键))
+            if (Input.GetKeyUp(按键._键))
             {
-                按键.抬起?.Invoke(_FSM.currState);
+                按键._抬起?.Invoke(_FSM.currState);
             }
         }
         _FSM.currState.OnUpdate();

@@ -6,9 +6,8 @@ using UnityEngine;
 /// </summary>
 public class PlayerState_化形_二郎神_重攻击 : PlayerState_化形_寅虎_重攻击
 {
-    public PlayerState_化形_二郎神_重攻击()
+    public PlayerState_化形_二郎神_重攻击() : base(200404)
     {
-        _招式 = MyDataManager.F_Get_Player_招式系数(200404);
     }
 
     #region 劈山

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 二郎神's dodge: as 寅虎's (jump held goes into the block), with its own clip.
+/// 二郎神's dodge: as 寅虎's (jump pressed during it and held goes into the block), with its own clip.
 /// </summary>
 public class PlayerState_化形_二郎神_闪避 : PlayerState_化形_寅虎_闪避
 {

@@ -8,9 +8,13 @@ public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
 {
     protected DataInfo_Player招式 _招式;
 
-    public PlayerState_化形_寅虎_重攻击()
+    public PlayerState_化形_寅虎_重攻击() : this(200204)
     {
-        _招式 = MyDataManager.F_Get_Player_招式系数(200204);
+    }
+
+    protected PlayerState_化形_寅虎_重攻击(int 招式ID)
+    {
+        _招式 = MyDataManager.F_Get_Player_招式系数(招式ID);
     }
 
     public override void OnEnter()

@@ -1,5 +1,5 @@
 /// <summary>
-/// 寅虎's dodge: with jump held when it ends, it goes into the block.
+/// 寅虎's dodge: with jump pressed during it and still held when it ends, it goes into the block.
 /// </summary>
 public class PlayerState_化形_寅虎_闪避 : PlayerState_化形_闪避
 {

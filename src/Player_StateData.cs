@@ -155,7 +155,7 @@ public class Player_StateData
         return MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1201);
     }
 
-    /// <summary>Default hit: ignored while untouchable, dead, or ranged during the spin; health, knockback, then death or stagger.</summary>
+    /// <summary>Default hit: ignored while untouchable, in the revive window, dead, or ranged during the spin; health, knockback, then death or stagger.</summary>
     public void BeAttack(AttackInfo attackInfo)
     {
         if (!_可以受击 || _名刀司命 || _Is死亡 || (_Is免疫远程 && attackInfo.atk_Is远程))

@@ -47,11 +47,7 @@ public static class Prefab_Boss
         生成器._BossName = bossName;
         foreach (float x in new[] { -30f, 30f })
         {
-            GameObject 墙 = new GameObject("二进墙");
-            墙.layer = LayerMask.NameToLayer("Wall");
-            墙.transform.position = new Vector3(x, 0f);
-            墙.AddComponent<BoxCollider2D>().size = new Vector2(2f, 60f);
-            生成器._List_二进墙.Add(墙);
+            生成器._List_二进墙.Add(Prefab工具.F_墙体("二进墙", new Vector3(x, 0f), new Vector2(2f, 60f)));
         }
         return 生成器;
     }

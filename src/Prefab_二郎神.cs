@@ -20,14 +20,8 @@ public static class Prefab_二郎神
         狗._C_攻击判断 = Prefab_Boss.F_攻击判断(狗.gameObject, "狗_攻击判断", Vector3.zero, new Vector2(2f, 1f));
         ai._Enemy_二郎神_的狗 = 狗;
 
-        var 弓箭 = Prefab工具.F_创建预制体("二郎神_弓箭");
-        弓箭.layer = (int)GameData.LayerName.物理攻击;
-        var 箭框 = 弓箭.AddComponent<BoxCollider2D>();
-        箭框.isTrigger = true;
-        箭框.size = new Vector2(1f, 0.4f);
-        弓箭.AddComponent<Rigidbody2D>().gravityScale = 0f;
-        ai._弓箭Prefab = 弓箭.AddComponent<C_弹道_弓箭>();
-        ai._弓箭Prefab._Tsf_Model = Prefab工具.F_子组件<SpriteRenderer>(弓箭, "Model").transform;
+        ai._弓箭Prefab = Prefab工具.F_弹道<C_弹道_弓箭>("二郎神_弓箭", new Vector2(1f, 0.4f));
+        ai._弓箭Prefab._Tsf_Model = Prefab工具.F_子组件<SpriteRenderer>(ai._弓箭Prefab.gameObject, "Model").transform;
 
         ai._Tsf_弓箭 = Prefab工具.F_子物体(go, "弓箭位置", new Vector3(1.5f, 1f)).transform;
         ai._Tsf_巨斧 = Prefab工具.F_子物体(go, "巨斧位置", new Vector3(3f, 0f)).transform;

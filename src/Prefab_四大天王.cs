@@ -38,13 +38,8 @@ public static class Prefab_四大天王
 
         ai._Enemy_四_琵琶 = F_天王<Enemy_四_琵琶>(go, "持国天王", 9f);
         ai._Enemy_四_琵琶._Tsf_琵琶 = Prefab工具.F_子物体(ai._Enemy_四_琵琶.gameObject, "琵琶", new Vector3(0f, 1f)).transform;
-        GameObject 音波 = Prefab工具.F_创建预制体("琵琶音波");
-        音波.layer = (int)GameData.LayerName.物理攻击;
-        var box = 音波.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = new Vector2(1f, 2f);
-        var 弓箭 = 音波.AddComponent<C_弹道_弓箭>();
-        弓箭._Tsf_Model = Prefab工具.F_子物体(音波, "Model").transform;
+        var 弓箭 = Prefab工具.F_弹道<C_弹道_弓箭>("琵琶音波", new Vector2(1f, 2f));
+        弓箭._Tsf_Model = Prefab工具.F_子物体(弓箭.gameObject, "Model").transform;
         ai._Enemy_四_琵琶._C_弹道_弓箭 = 弓箭;
         return ai;
     }

@@ -24,8 +24,8 @@ public static class Prefab_火焰山
         火雨._C_攻击判断 = Prefab_Boss.F_攻击判断(火雨.gameObject, "火雨_攻击判断", Vector3.zero, new Vector2(2f, 2f));
         ai._Enemy_邪恶红发人_火雨Prefab = 火雨;
 
-        ai._螺旋丸Prefab = F_弹道<C_弹道>("螺旋丸", new Vector2(1.5f, 1.5f));
-        var 文字 = F_弹道<C_弹道_弓箭>("弹幕文字", new Vector2(0.6f, 0.6f));
+        ai._螺旋丸Prefab = Prefab工具.F_弹道<C_弹道>("螺旋丸", new Vector2(1.5f, 1.5f));
+        var 文字 = Prefab工具.F_弹道<C_弹道_弓箭>("弹幕文字", new Vector2(0.6f, 0.6f));
         var 弹幕文字 = 文字.gameObject.AddComponent<Enemy_邪恶红发人_弹幕文字>();
         弹幕文字._C_弹道_弓箭 = 文字;
         弹幕文字._Text = Prefab工具.F_子组件<Text>(文字.gameObject, "Text");
@@ -43,16 +43,5 @@ public static class Prefab_火焰山
         火山._火焰弹爆炸伤害_Prefab = Prefab_Boss.F_攻击判断(爆炸, "火焰弹爆炸伤害", Vector3.zero, new Vector2(2f, 2f));
         ai._Enemy_邪恶红发人_召唤火山 = 火山;
         return ai;
-    }
-
-    /// <summary>A projectile prefab of the enemy side with a trigger box.</summary>
-    static T F_弹道<T>(string 名字, Vector2 size) where T : C_弹道
-    {
-        GameObject go = Prefab工具.F_创建预制体(名字);
-        go.layer = (int)GameData.LayerName.物理攻击;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = size;
-        return go.AddComponent<T>();
     }
 }

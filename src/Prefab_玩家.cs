@@ -10,7 +10,7 @@ public static class Prefab_玩家
     {
         GameObject root = Prefab工具.F_创建预制体("玩家");
         root.tag = "Player";
-        root.layer = 3;
+        root.layer = (int)GameData.LayerName.玩家;
         var rb = root.AddComponent<Rigidbody2D>();
         rb.gravityScale = 0f;
         rb.drag = 5f;

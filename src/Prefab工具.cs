@@ -39,14 +39,34 @@ public static class Prefab工具
     /// <summary>A trigger hitbox of one side on the attack layer.</summary>
     public static C_攻击判断 F_攻击判断(GameObject parent, string name, Vector3 localPos, Vector2 size, Enum_阵营ID 阵营)
     {
-        GameObject go = F_子物体(parent, name, localPos);
+        var c = F_触发框(F_子物体(parent, name, localPos), size).AddComponent<C_攻击判断>();
+        c._阵营 = (int)阵营;
+        return c;
+    }
+
+    /// <summary>A projectile prefab (of the enemy side by default) with a trigger box on the attack layer.</summary>
+    public static T F_弹道<T>(string name, Vector2 size) where T : C_弹道
+    {
+        return F_触发框(F_创建预制体(name), size).AddComponent<T>();
+    }
+
+    /// <summary>A solid wall or floor on the "Wall" layer.</summary>
+    public static GameObject F_墙体(string name, Vector3 pos, Vector2 size)
+    {
+        GameObject go = new GameObject(name);
+        go.layer = LayerMask.NameToLayer("Wall");
+        go.transform.position = pos;
+        go.AddComponent<BoxCollider2D>().size = size;
+        return go;
+    }
+
+    static GameObject F_触发框(GameObject go, Vector2 size)
+    {
         go.layer = (int)GameData.LayerName.物理攻击;
         var box = go.AddComponent<BoxCollider2D>();
         box.isTrigger = true;
         box.size = size;
-        var c = go.AddComponent<C_攻击判断>();
-        c._阵营 = (int)阵营;
-        return c;
+        return go;
     }
 
     /// <summary>A blank effect prefab.</summary>
