@@ -12,9 +12,11 @@ public static partial class 关卡
     {
         if (Array.IndexOf(_关卡名, 名字) < 0) return false;
         EngineHost.Boot();
-        Prefab工具.F_墙体("地面", new Vector3(0, -1), new Vector2(120, 2));
-        Prefab工具.F_墙体("左墙", new Vector3(-61, 20), new Vector2(2, 44));
-        Prefab工具.F_墙体("右墙", new Vector3(61, 20), new Vector2(2, 44));
+        // The boss arenas reach down to y -8 (二郎神's axe leap lands there); the minigames keep their floor at 0.
+        float 底边 = Array.IndexOf(_关卡名, 名字) < 5 ? -10 : 0;
+        Prefab工具.F_墙体("地面", new Vector3(0, 底边 - 1), new Vector2(120, 2));
+        Prefab工具.F_墙体("左墙", new Vector3(-61, 10), new Vector2(2, 64));
+        Prefab工具.F_墙体("右墙", new Vector3(61, 10), new Vector2(2, 64));
         new GameObject("玩家出生点").transform.position = new Vector3(0, 1);
         switch (名字)
         {

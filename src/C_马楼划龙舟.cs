@@ -18,9 +18,17 @@ public class C_马楼划龙舟 : MonoBehaviour
         {
             item.F_Init(this);
         }
+    }
+
+    /// <summary>The boat stays shown while the race runs, though the player's states hide it on entering.</summary>
+    private void LateUpdate()
+    {
         var 船 = GameManager.Instance._PC._Data._Mono组件._GO_老猴子换船;
-        船.F_设置背上角色装扮();
-        船.gameObject.SetActive(true);
+        if (!船.gameObject.activeSelf)
+        {
+            船.F_设置背上角色装扮();
+            船.gameObject.SetActive(true);
+        }
     }
 
     public void F_碰到桃子()

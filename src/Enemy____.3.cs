@@ -27,7 +27,7 @@ public class Enemy_四_龙 : Enemy_四_Base
         bool 是否朝右 = Random.value < 0.5f;
         Vector2 v = _Tsf_召唤龙位置.position;
         // Mirrors the spawn point's x for a left-moving dragon, so the spawn point should sit on
-        // the right-hand side.
+        // the left-hand side.
         v.x *= 是否朝右 ? 1 : -1;
         // A random height within the spawn transform's y scale, centred on its position.
         v.y += Random.Range(-_Tsf_召唤龙位置.localScale.y / 2, _Tsf_召唤龙位置.localScale.y / 2);

@@ -23,7 +23,7 @@ public static class Prefab_二郎神
         ai._弓箭Prefab = Prefab工具.F_弹道<C_弹道_弓箭>("二郎神_弓箭", new Vector2(1f, 0.4f));
         ai._弓箭Prefab._Tsf_Model = Prefab工具.F_子组件<SpriteRenderer>(ai._弓箭Prefab.gameObject, "Model").transform;
 
-        ai._Tsf_弓箭 = Prefab工具.F_子物体(go, "弓箭位置", new Vector3(1.5f, 1f)).transform;
+        ai._Tsf_弓箭 = Prefab工具.F_子物体(go, "弓箭位置", new Vector3(1.5f, 0.25f)).transform;
         ai._Tsf_巨斧 = Prefab工具.F_子物体(go, "巨斧位置", new Vector3(3f, 0f)).transform;
         ai._Tsf_飞轮 = Prefab工具.F_子物体(go, "飞轮位置", new Vector3(1f, 1.5f)).transform;
         ai._GO_Enemy_步云鹿_重踏特效 = Prefab工具.F_特效("步云鹿_重踏特效");

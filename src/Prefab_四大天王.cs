@@ -27,7 +27,7 @@ public static class Prefab_四大天王
         ai._Enemy_四_伞._Enemy_四_伞_召唤伞 = 伞;
 
         ai._Enemy_四_龙 = F_天王<Enemy_四_龙>(go, "广目天王", 5f);
-        ai._Enemy_四_龙._Tsf_召唤龙位置 = Prefab工具.F_子物体(ai._Enemy_四_龙.gameObject, "召唤龙位置", new Vector3(23f, 1f)).transform;
+        ai._Enemy_四_龙._Tsf_召唤龙位置 = Prefab工具.F_子物体(ai._Enemy_四_龙.gameObject, "召唤龙位置", new Vector3(-33f, 1f)).transform;
         ai._Enemy_四_龙._Tsf_召唤龙位置.localScale = new Vector3(1f, 8f, 1f);
         var 龙 = Prefab工具.F_子组件<Enemy_四_龙_召唤龙>(ai._Enemy_四_龙.gameObject, "召唤龙");
         龙._Rb2D = 龙.gameObject.AddComponent<Rigidbody2D>();

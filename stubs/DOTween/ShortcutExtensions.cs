@@ -14,20 +14,16 @@ namespace DG.Tweening
             return new Tweener(target, duration, () => start = get(), p => set(start + (end - start) * p));
         }
 
-        static Tweener ToPos(Transform t, Func<Vector3, Vector3> end, float duration, bool local)
-        {
-            Vector3 start = default, stop = default;
-            return new Tweener(t, duration,
-                () => { start = local ? t.localPosition : t.position; stop = end(start); },
-                p => { Vector3 v = start + (stop - start) * p; if (local) t.localPosition = v; else t.position = v; });
-        }
-
+        /// <summary>Each tweens its own axis only, so an X and a Y tween run together.</summary>
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
-            ToPos(target, s => new Vector3(endValue, s.y, s.z), duration, false);
+            To(target, () => target.position.x, v => { Vector3 p = target.position; p.x = v; target.position = p; }, endValue, duration);
         public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
-            ToPos(target, s => new Vector3(s.x, endValue, s.z), duration, false);
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            ToPos(target, s => endValue, duration, true);
+            To(target, () => target.position.y, v => { Vector3 p = target.position; p.y = v; target.position = p; }, endValue, duration);
+        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+        {
+            Vector3 start = default;
+            return new Tweener(target, duration, () => start = target.localPosition, p => target.localPosition = start + (endValue - start) * p);
+        }
 
         /// <summary>Jitters the local position around its start, shrinking when fadeOut, and ends on the start.</summary>
         public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)

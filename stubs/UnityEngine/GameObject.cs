@@ -89,11 +89,14 @@ namespace UnityEngine
         public bool CompareTag(string tag) => this.tag == tag;
 
         /// <summary>Calls the named method (any access, inherited) on every MonoBehaviour of this object.</summary>
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName) => SendMessage(methodName, null);
+
+        /// <summary>Calls the method with one argument, or with none when value is null.</summary>
+        public void SendMessage(string methodName, object value)
         {
             bool found = false;
             foreach (Component c in _组件.ToArray())
-                if (c is MonoBehaviour mb && !mb._destroyed) found |= EngineHost.F_消息(mb, methodName);
+                if (c is MonoBehaviour mb && !mb._destroyed) found |= EngineHost.F_消息(mb, methodName, value);
             if (!found) Debug.LogError($"SendMessage {methodName} has no receiver on {name}!");
         }
 

@@ -11,20 +11,6 @@ public class Boss测试
 {
     static PlayerController PC => GameManager.Instance._PC;
 
-    static void F_等到(Func<bool> 条件, float 最长秒数)
-    {
-        for (float t = 0; t < 最长秒数 && !条件(); t += 1 / 60f) EngineHost.Step();
-        Assert.True(条件());
-    }
-
-    /// <summary>Closes the dialogue on screen with J, as the player does.</summary>
-    static void F_跳过对话()
-    {
-        UIBase 对话 = UIManager.Instance._Data._UI_InGame._UI_InGame_对话;
-        for (int i = 0; i < 30 && 对话._可见性; i++, EngineHost.Step()) 测试工具.F_按键(KeyCode.J);
-        Assert.False(对话._可见性);
-    }
-
     /// <summary>Boots the level and closes the boss's meeting dialogue, if it has one.</summary>
     static T F_开战<T>(string 关卡名) where T : EnemyAI_Boss
     {
@@ -32,12 +18,12 @@ public class Boss测试
         EngineHost.Step();
         var boss = Object.FindObjectOfType<T>();
         Assert.Equal(boss._对话类型_见面 != Enum_对话.NULL, boss._对话中);
-        F_跳过对话();
+        测试工具.F_跳过对话();
         Assert.False(boss._对话中);
         return boss;
     }
 
-    static void F_等状态(EnemyAI_Boss boss, 状态 态, float 秒) => F_等到(() => boss._FSM.currStateName == 态, 秒);
+    static void F_等状态(EnemyAI_Boss boss, 状态 态, float 秒) => 测试工具.F_等到(() => boss._FSM.currStateName == 态, 秒);
 
     static AttackInfo F_攻击(float 伤害, float 僵直 = 0, bool 蓄力 = false) => new AttackInfo
     {
@@ -161,17 +147,28 @@ public class Boss测试
         Assert.Equal(880, d._Curr生命);
         测试工具.F_事件(boss, "F_攻击结束");
 
+        // The axe camera pans to the centre from the player's side, both axes at once.
         Camera 镜头 = CameraController.Instance._Camera;
+        PC.transform.position = new Vector3(-9, 1);
+        EngineHost.Step();
         测试工具.F_事件(boss, "F_Ani招式_飞天巨斧前改变位置");
-        Assert.Equal(16, Math.Abs(boss.transform.position.x));
+        Assert.Equal((16f, -8f), (boss.transform.position.x, boss.transform.position.y));
         测试工具.F_事件(boss, "F_Ani招式_设置巨斧专属镜头");
         测试工具.F_事件(boss, "F_Ani招式_生成巨斧特效");
         测试工具.F_运行(2);
-        Assert.Equal((15f, 0f), (镜头.orthographicSize, 镜头.transform.position.x));
+        Assert.Equal((15f, 0f, 0f), (镜头.orthographicSize, 镜头.transform.position.x, 镜头.transform.position.y));
         测试工具.F_事件(boss, "F_Ani招式_关闭巨斧专属镜头");
         测试工具.F_运行(3);
         Assert.False(CameraController.Instance._由外部控制中);
         Assert.Equal(Launcher._镜头默认大小, 镜头.orthographicSize);
+        // From the arena's corner the boss comes back within reach and its hitbox hurts the player.
+        测试工具.F_事件(boss, "F_攻击结束");
+        F_等状态(boss, 状态.攻击, 6);
+        Assert.InRange(F_距(boss), 0, 2.5f);
+        测试工具.F_事件(boss, "F_开启攻击判断");
+        EngineHost.Step();
+        Assert.True(PC._Data._Curr生命 < PC._Data._Max生命);
+        测试工具.F_事件(boss, "F_关闭攻击判断");
 
         int 狗 = 0;
         foreach (var (招式, 条) in new[] { ("一条狗", 1), ("两条狗", 2), ("一堆狗_V阵", 9), ("一堆狗_1字长蛇阵", 9) })
@@ -212,13 +209,13 @@ public class Boss测试
         测试工具.F_事件(火山, "F_Ani_创建_火山EnemyAI");
         Assert.All(墙, w => Assert.True(w.activeSelf));
         EngineHost.Step();
-        F_跳过对话();
+        测试工具.F_跳过对话();
         var boss = Object.FindObjectOfType<EnemyAI_邪恶红发人>();
         // Far from the target or near it (the player by the volcano), a teleport to 5-7 from it, untouchable on its way.
-        F_等到(() => boss._闪现中, 3);
+        测试工具.F_等到(() => boss._闪现中, 3);
         Assert.True(走 > 0 ? F_距(boss) < 3 : F_距(boss) > 9);
-        F_等到(() => boss.gameObject.layer == (int)GameData.LayerName.无碰撞, 1);
-        F_等到(() => !boss._闪现中, 2);
+        测试工具.F_等到(() => boss.gameObject.layer == (int)GameData.LayerName.无碰撞, 1);
+        测试工具.F_等到(() => !boss._闪现中, 2);
         Assert.InRange(F_距(boss), 0, 7.01f);
         return boss;
     }
@@ -245,12 +242,12 @@ public class Boss测试
         Assert.NotNull(GameObject.Find("火焰弹爆炸伤害(Clone)"));
         测试工具.F_事件(boss, "F_招式Ani_发射螺旋丸");
         // It blasts where it hits.
-        F_等到(() => GameObject.Find("螺旋丸_爆炸特效(Clone)") != null, 2);
+        测试工具.F_等到(() => GameObject.Find("螺旋丸_爆炸特效(Clone)") != null, 2);
 
         // Half health: the power-up, then 地爆天星, its blast shaking the camera.
         测试工具.F_事件(boss, "F_攻击结束");
         boss.BeAttack(F_攻击(boss._Data._MaxHP / 2));
-        F_等到(() => F_动画(boss, "攻击_5_爆气"), 12);
+        测试工具.F_等到(() => F_动画(boss, "攻击_5_爆气"), 12);
         float 爆气前生命 = boss._Data._Curr生命;
         boss.BeAttack(F_攻击(10));
         Assert.Equal(爆气前生命, boss._Data._Curr生命);
@@ -258,7 +255,7 @@ public class Boss测试
         Assert.Same(boss._List_招式名字_2, 出招._List_招式名字);
         Assert.Equal(1.3f, boss._Data._Mono组件._Ani.speed, 3);
         测试工具.F_事件(boss, "F_攻击结束");
-        F_等到(() => F_动画(boss, "攻击_6_地爆天星"), 12);
+        测试工具.F_等到(() => F_动画(boss, "攻击_6_地爆天星"), 12);
         测试工具.F_事件(boss, "F_招式Ani_地爆天星");
         var 地爆天星 = Array.Find(Object.FindObjectsOfType<Enemy_邪恶红发人_火雨>(), h => h._是地爆天星);
         Assert.Equal(5, 地爆天星.transform.localScale.x);
@@ -280,7 +277,7 @@ public class Boss测试
         测试工具.F_运行(1.7f);
         Assert.Equal((15f, 0f), (镜头.orthographicSize, 镜头.transform.position.x));
         Assert.Equal(new[] { 0, 0, 0, 0 }, F_态());
-        F_跳过对话();
+        测试工具.F_跳过对话();
         Assert.Equal(new[] { 6, 6, 0, 0 }, F_态());
         测试工具.F_运行(1.5f);
         Assert.False(CameraController.Instance._由外部控制中);
@@ -291,13 +288,17 @@ public class Boss测试
             foreach (var g in 天王) 测试工具.F_事件(g, "F_Ani_复活结束");
             Assert.All(天王, g => Assert.Equal(1, g._当前状态));
         }
-        void F_等攻击(Enemy_四_Base g) => F_等到(() => g._当前状态 == 2, 6);
+        void F_等攻击(Enemy_四_Base g) => 测试工具.F_等到(() => g._当前状态 == 2, 6);
         F_复活(剑, 伞);
         F_等攻击(剑);
         测试工具.F_事件(剑, "F_Ani_召唤剑_出现");
         var 召唤剑 = ai._Enemy_四_剑._Enemy_四_剑_召唤剑;
         Assert.True(召唤剑.gameObject.activeSelf);
         Assert.Equal(PC.transform.position, 召唤剑.transform.position);
+        // The attack clip's event, with its argument, puts it back in standby; it attacks again later.
+        剑.gameObject.SendMessage("F_Ani_切换状态", 1);
+        Assert.Equal(1, 剑._当前状态);
+        F_等攻击(剑);
         F_等攻击(伞);
         测试工具.F_事件(伞, "F_Ani_召唤伞_出现");
         var 召唤伞 = ai._Enemy_四_伞._Enemy_四_伞_召唤伞;
@@ -327,6 +328,9 @@ public class Boss测试
         测试工具.F_事件(龙, "F_Ani_召唤龙");
         var 召唤龙 = ai._Enemy_四_龙._Enemy_四_龙_召唤龙;
         Assert.Equal(5, Math.Abs(召唤龙._Rb2D.velocity.x));
+        // It flies across the arena, past the player.
+        float 起点侧 = Math.Sign(召唤龙.transform.position.x - PC.transform.position.x);
+        测试工具.F_等到(() => Math.Sign(召唤龙.transform.position.x - PC.transform.position.x) == -起点侧, 7);
         龙.BeAttack(F_攻击(900));
         琵琶.BeAttack(F_攻击(900));
         测试工具.F_运行(1.7f);
@@ -346,7 +350,7 @@ public class Boss测试
         测试工具.F_运行(1.3f);
         Assert.True(得胜._可见性);
         测试工具.F_运行(3);
-        F_跳过对话();
+        测试工具.F_跳过对话();
         测试工具.F_运行(2);
         Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败(20710));
         Assert.Equal(999, PC._Data._Curr酒);

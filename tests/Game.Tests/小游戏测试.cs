@@ -110,5 +110,11 @@ public class 小游戏测试
         测试工具.F_运行(1f);
         Assert.Equal(1, 龙舟._桃子数);
         Assert.Equal(1, 龙舟._撞击数);
+        // Another state (a drink) and back: the boat stays shown while the race runs.
+        测试工具.F_轴(0, 0);
+        测试工具.F_按键(KeyCode.R);
+        测试工具.F_运行(3f);
+        Assert.Equal(Player_StateName_Type.正常移动, pc._FSM.currStateName);
+        Assert.True(船.gameObject.activeSelf);
     }
 }

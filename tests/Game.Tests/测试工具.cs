@@ -43,6 +43,21 @@ public static class 测试工具
         EngineHost.SetAxis("Vertical", v);
     }
 
+    /// <summary>Runs frames until the condition holds, at most that long.</summary>
+    public static void F_等到(System.Func<bool> 条件, float 最长秒数)
+    {
+        for (float t = 0; t < 最长秒数 && !条件(); t += 1 / 60f) EngineHost.Step();
+        Assert.True(条件());
+    }
+
+    /// <summary>Closes the dialogue on screen with J, as the player does.</summary>
+    public static void F_跳过对话()
+    {
+        UIBase 对话 = UIManager.Instance._Data._UI_InGame._UI_InGame_对话;
+        for (int i = 0; i < 30 && 对话._可见性; i++, EngineHost.Step()) F_按键(KeyCode.J);
+        Assert.False(对话._可见性);
+    }
+
     /// <summary>A clip event, as the host's `event` sends it to the object.</summary>
     public static void F_事件(Component 物体, string 方法)
     {

@@ -90,15 +90,17 @@ public class 玩家测试
         EngineHost.Step();
         var pc = GameManager.Instance._PC;
         var boss = Object.FindObjectOfType<EnemyAI_二郎神>();
+        // The arrow is shot after a chase, the boss and the player level.
+        测试工具.F_跳过对话();
+        测试工具.F_等到(() => Vector2.Distance(boss.transform.position, pc.transform.position) < 2.5f, 5);
         测试工具.F_按下(KeyCode.I);
         测试工具.F_运行(0.2f);
         测试工具.F_事件(boss, "F_Ani招式_发射弓箭");
         var 箭 = Object.FindObjectOfType<C_弹道_弓箭>();
         // Sent back on the player's side, it hits the boss (its shield first).
-        测试工具.F_运行(1.2f);
+        测试工具.F_运行(0.3f);
         Assert.Equal(pc._阵营, 箭._阵营);
         Assert.Equal(100f, pc._Data._Curr生命);
-        测试工具.F_运行(1.2f);
         Assert.True(箭 == null);
         Assert.True(boss._Data_二郎神._Curr生命_盾 < 600);
     }
