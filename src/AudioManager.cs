@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using BELTELIO;
@@ -9,7 +8,6 @@ using BELTELIO;
 public class AudioManager : BELTELIO_MonoSingleton<AudioManager>
 {
     public AudioSource _AudioSource;
-    readonly Dictionary<string, AudioClip> _Dic_Clip = new Dictionary<string, AudioClip>();
 
     protected override void Awake()
     {
@@ -19,12 +17,7 @@ public class AudioManager : BELTELIO_MonoSingleton<AudioManager>
 
     void F_Play([CallerMemberName] string 名字 = null)
     {
-        if (!_Dic_Clip.TryGetValue(名字, out var clip))
-        {
-            clip = new AudioClip { name = 名字 };
-            _Dic_Clip[名字] = clip;
-        }
-        _AudioSource.PlayOneShot(clip);
+        _AudioSource.PlayOneShot(new AudioClip { name = 名字 });
     }
 
     #region SFX

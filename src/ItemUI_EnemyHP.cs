@@ -20,5 +20,4 @@ public class ItemUI_EnemyHP : MonoBehaviour
 /// </summary>
 public class ItemUI_EnemyHP_带盾 : ItemUI_EnemyHP
 {
-    public Image _Img_盾;
 }

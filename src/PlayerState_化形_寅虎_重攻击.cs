@@ -19,7 +19,6 @@ public class PlayerState_化形_寅虎_重攻击 : PlayerState_化形_Base
 
     public override void OnEnter()
     {
-        Debug.Log(GetType().Name);
         _Data._释放蓄力状态 = true;
         _Data.F_设置攻击(_招式);
         _Data._Mono组件_化形.StartCoroutine(Cor_出招());

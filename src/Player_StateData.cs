@@ -29,13 +29,13 @@ public class Player_StateData
     public float _本次受击时长;
     public bool _本次硬直是虚弱动作;
 
-    /// <summary>Health stays within 0..max; each change sends the low-health tip.</summary>
+    /// <summary>Each change sends the low-health tip.</summary>
     public float _Curr生命
     {
         get => _mCurr生命;
         set
         {
-            _mCurr生命 = Mathf.Clamp(value, 0f, _Max生命);
+            _mCurr生命 = value;
             EventArgs_Player状态提示_生命过低.Trigger(_mCurr生命 / _Max生命 < 0.2f);
         }
     }

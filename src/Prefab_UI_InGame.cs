@@ -57,7 +57,6 @@ public static class Prefab_UI_InGame
         ui._UI_InGame_对话 = F_面板<UI_InGame_对话>(Prefab工具.F_子物体(root, "UI_InGame_对话"));
         ui._UI_InGame_对话._Text_对话 = ui._UI_InGame_对话.gameObject.AddComponent<Text>();
         ui._UI_InGame_Tips = F_面板<UI_InGame_Tips>(Prefab工具.F_子物体(root, "UI_InGame_Tips"));
-        ui._UI_InGame_Tips._Text_提示 = ui._UI_InGame_Tips.gameObject.AddComponent<Text>();
         ui._UI_InGame_章节提示 = F_面板<UI_InGame_章节提示>(Prefab工具.F_子物体(root, "UI_InGame_章节提示"));
         ui._UI_InGame_获得丹药提示 = F_面板<UI_InGame_获得道具提示>(Prefab工具.F_子物体(root, "UI_InGame_获得道具提示"));
         ui._InGame_Main = main;
@@ -83,10 +82,6 @@ public static class Prefab_UI_InGame
     {
         var bar = Prefab工具.F_创建预制体(typeof(T).Name).AddComponent<T>();
         bar._Img_HP = Prefab工具.F_子组件<Image>(bar.gameObject, "HP");
-        if (bar is ItemUI_EnemyHP_带盾 带盾)
-        {
-            带盾._Img_盾 = Prefab工具.F_子组件<Image>(bar.gameObject, "盾");
-        }
         return bar;
     }
 

@@ -16,6 +16,9 @@ public class UI_InGame_章节提示 : UIBase { }
 /// <summary>The item-gained panel.</summary>
 public class UI_InGame_获得道具提示 : UIBase { }
 
+/// <summary>The tips panel.</summary>
+public class UI_InGame_Tips : UIBase { }
+
 /// <summary>
 /// Dialogue: shows each line until J is pressed or its time is up, then closes and calls back once.
 /// </summary>
@@ -68,31 +71,5 @@ public class UI_InGame_得胜 : UIBase
         yield return new WaitForSeconds(_显示时间);
         _可见性 = false;
         回调?.Invoke();
-    }
-}
-
-/// <summary>
-/// Tips: shows the death notice for a while.
-/// </summary>
-public class UI_InGame_Tips : UIBase
-{
-    public Text _Text_提示;
-    public float _显示时间 = 2f;
-
-    void OnEnable() => EventArgs_Player_死亡._事件 += F_On死亡;
-    void OnDisable() => EventArgs_Player_死亡._事件 -= F_On死亡;
-
-    void F_On死亡()
-    {
-        StopAllCoroutines();
-        StartCoroutine(Cor_提示("胜败乃兵家常事"));
-    }
-
-    IEnumerator Cor_提示(string 提示)
-    {
-        _Text_提示.text = 提示;
-        _可见性 = true;
-        yield return new WaitForSeconds(_显示时间);
-        _可见性 = false;
     }
 }

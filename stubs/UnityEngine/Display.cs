@@ -1,5 +1,4 @@
 // stand-in for the Unity engine, not a rebuild
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -31,11 +30,10 @@ namespace UnityEngine
     /// <summary>Blank placeholder sound.</summary>
     public class AudioClip : Object { }
 
-    /// <summary>Plays nothing; `played` lists every clip it was asked to play, in order.</summary>
+    /// <summary>Plays nothing.</summary>
     public class AudioSource : Behaviour
     {
-        public readonly List<AudioClip> played = new List<AudioClip>();
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) => played.Add(clip);
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
     }
 }
 

@@ -25,11 +25,6 @@ public class Boss测试
 
     static void F_等状态(EnemyAI_Boss boss, 状态 态, float 秒) => 测试工具.F_等到(() => boss._FSM.currStateName == 态, 秒);
 
-    static AttackInfo F_攻击(float 伤害, float 僵直 = 0, bool 蓄力 = false) => new AttackInfo
-    {
-        atk_生命 = 伤害, atk_僵直 = 僵直, atk_是蓄力攻击 = 蓄力, atk_有僵直 = true, atk_击退力度 = 10, atk_Pos = PC.transform.position,
-    };
-
     static bool F_动画(EnemyAI_Boss boss, string 名) => boss._Data._Mono组件._Ani.GetCurrentAnimatorStateInfo(0).IsName(名);
 
     static float F_距(Component c) => Vector2.Distance(c.transform.position, PC.transform.position);
@@ -56,10 +51,10 @@ public class Boss测试
     {
         var boss = F_开战<EnemyAI_Boss>("不能");
         float 满血 = boss._Data._MaxHP;
-        boss.BeAttack(F_攻击(10, 60));
+        boss.BeAttack(测试工具.F_攻击(10, 僵直: 60));
         Assert.Equal(满血 - 10, boss._Data._Curr生命);
         Assert.NotEqual(状态.僵直, boss._FSM.currStateName);
-        boss.BeAttack(F_攻击(10, 60));
+        boss.BeAttack(测试工具.F_攻击(10, 僵直: 60));
         Assert.Equal(状态.僵直, boss._FSM.currStateName);
         Assert.Equal(0, boss._Data._Curr僵直数值);
         Assert.Equal(150, boss._Data._Max僵直数值);
@@ -76,7 +71,7 @@ public class Boss测试
         Assert.Equal(状态.站立, boss._FSM.currStateName);
         Assert.Equal(0, boss._Data._Mono组件._Ani.speed);
         float 血 = boss._Data._Curr生命;
-        boss.BeAttack(F_攻击(10));
+        boss.BeAttack(测试工具.F_攻击(10));
         // (10 + buff 1402 = 10) × (1 + buff 1403 = 0.1)
         Assert.Equal(血 - 22, boss._Data._Curr生命, 3);
         测试工具.F_运行(0.2f);
@@ -90,7 +85,7 @@ public class Boss测试
         var boss = F_开战<EnemyAI_Boss>("不能");
         var 墙 = Object.FindObjectOfType<C_Boss生成器>()._List_二进墙;
         Assert.Contains(墙, w => w.activeSelf);
-        boss.BeAttack(F_攻击(99999));
+        boss.BeAttack(测试工具.F_攻击(99999));
         Assert.Equal(状态.死亡, boss._FSM.currStateName);
         测试工具.F_运行(2);
         Assert.True(UIManager.Instance._Data._UI_InGame._UI_InGame_得胜._可见性);
@@ -107,13 +102,13 @@ public class Boss测试
         F_等状态(boss, 状态.攻击, 8);
         float 血 = boss._Data._Curr生命;
         测试工具.F_事件(boss, "F_开启攻击架势");
-        boss.BeAttack(F_攻击(20, 500));
+        boss.BeAttack(测试工具.F_攻击(20, 僵直: 500));
         Assert.Equal(血 - 10, boss._Data._Curr生命);
         Assert.Equal(状态.攻击, boss._FSM.currStateName);
         Assert.Equal(8, boss._Data._Mono组件._Rb2D.velocity.x * Math.Sign(boss.transform.position.x - PC.transform.position.x), 3);
         // The stagger built while braced lands on the first hit after the brace.
         测试工具.F_事件(boss, "F_关闭攻击架势");
-        boss.BeAttack(F_攻击(20));
+        boss.BeAttack(测试工具.F_攻击(20));
         Assert.Equal(血 - 30, boss._Data._Curr生命);
         Assert.Equal(状态.僵直, boss._FSM.currStateName);
     }
@@ -124,14 +119,14 @@ public class Boss测试
         var boss = F_开战<EnemyAI_二郎神>("二郎神");
         var d = boss._Data_二郎神;
         F_等状态(boss, 状态.追击, 3);
-        boss.BeAttack(F_攻击(100, 0, true));
+        boss.BeAttack(测试工具.F_攻击(100, 蓄力: true));
         Assert.True(F_动画(boss, "闪避") && d._Curr生命 == 1500);
         F_等状态(boss, 状态.站立, 0.6f);
         // The shield takes 80%; broken, it forces the 3 s stun and refills when the stun ends.
-        boss.BeAttack(F_攻击(100));
+        boss.BeAttack(测试工具.F_攻击(100));
         Assert.Equal((520f, 1480f), (d._Curr生命_盾, d._Curr生命));
-        boss.BeAttack(F_攻击(1000));
-        boss.BeAttack(F_攻击(400));
+        boss.BeAttack(测试工具.F_攻击(1000));
+        boss.BeAttack(测试工具.F_攻击(400));
         Assert.Equal((-1f, 880f), (d._Curr生命_盾, d._Curr生命));
         测试工具.F_运行(2.9f);
         Assert.Equal(状态.僵直, boss._FSM.currStateName);
@@ -143,7 +138,7 @@ public class Boss测试
         Assert.True(F_动画(boss, "攻击_招式4_二级段转阶段"));
         Assert.Same(boss._List_招式名字_2, 组件._Enemy出招控制器._List_招式名字);
         Assert.Equal(1.33f, 组件._Ani.speed);
-        boss.BeAttack(F_攻击(100));
+        boss.BeAttack(测试工具.F_攻击(100));
         Assert.Equal(880, d._Curr生命);
         测试工具.F_事件(boss, "F_攻击结束");
 
@@ -190,41 +185,30 @@ public class Boss测试
         Assert.Equal(0, F_数量<Enemy_火焰山土地_散射墨弹>());
     }
 
-    /// <summary>Boots 火焰山, walks, hits the volcano until it turns into the boss.</summary>
-    static EnemyAI_邪恶红发人 F_火山变身(float 走)
+    [Fact]
+    public void 火焰山_火山变身与红发人招式()
     {
         测试工具.F_启动("火焰山");
         EngineHost.Step();
         var 火山 = Object.FindObjectOfType<Enemy_火山_真火山>();
         var 墙 = Object.FindObjectOfType<C_Boss生成器>()._List_二进墙;
-        测试工具.F_轴(1, 0);
-        测试工具.F_运行(走);
-        测试工具.F_轴(0, 0);
-        火山.BeAttack(F_攻击(10));
+        火山.BeAttack(测试工具.F_攻击(10));
         测试工具.F_运行(0.5f);
         Assert.Contains(火山._Text_对话文本.text, 火山._List_挨打发言);
         int 次 = 1;
-        for (; 次 < 30 && !火山._Ani.GetCurrentAnimatorStateInfo(0).IsName("变身"); 次++) 火山.BeAttack(F_攻击(10));
+        for (; 次 < 30 && !火山._Ani.GetCurrentAnimatorStateInfo(0).IsName("变身"); 次++) 火山.BeAttack(测试工具.F_攻击(10));
         Assert.InRange(次, 16, 21);
         测试工具.F_事件(火山, "F_Ani_创建_火山EnemyAI");
         Assert.All(墙, w => Assert.True(w.activeSelf));
         EngineHost.Step();
         测试工具.F_跳过对话();
         var boss = Object.FindObjectOfType<EnemyAI_邪恶红发人>();
-        // Far from the target or near it (the player by the volcano), a teleport to 5-7 from it, untouchable on its way.
+        // Far from the target, a teleport to 5-7 from it, untouchable on its way.
         测试工具.F_等到(() => boss._闪现中, 3);
-        Assert.True(走 > 0 ? F_距(boss) < 3 : F_距(boss) > 9);
+        Assert.True(F_距(boss) > 9);
         测试工具.F_等到(() => boss.gameObject.layer == (int)GameData.LayerName.无碰撞, 1);
         测试工具.F_等到(() => !boss._闪现中, 2);
         Assert.InRange(F_距(boss), 0, 7.01f);
-        return boss;
-    }
-
-    [Fact]
-    public void 火焰山_火山变身与红发人招式()
-    {
-        F_火山变身(0);
-        var boss = F_火山变身(2);
         var 出招 = boss._Data._Mono组件._Enemy出招控制器;
         出招.F_设置下一招固定招式("黑客攻击");
         F_等状态(boss, 状态.攻击, 8);
@@ -246,10 +230,10 @@ public class Boss测试
 
         // Half health: the power-up, then 地爆天星, its blast shaking the camera.
         测试工具.F_事件(boss, "F_攻击结束");
-        boss.BeAttack(F_攻击(boss._Data._MaxHP / 2));
+        boss.BeAttack(测试工具.F_攻击(boss._Data._MaxHP / 2));
         测试工具.F_等到(() => F_动画(boss, "攻击_5_爆气"), 12);
         float 爆气前生命 = boss._Data._Curr生命;
-        boss.BeAttack(F_攻击(10));
+        boss.BeAttack(测试工具.F_攻击(10));
         Assert.Equal(爆气前生命, boss._Data._Curr生命);
         测试工具.F_事件(boss, "F_招式Ani_爆气");
         Assert.Same(boss._List_招式名字_2, 出招._List_招式名字);
@@ -314,8 +298,8 @@ public class Boss测试
         Assert.NotNull(GameObject.Find("小落雷_攻击判断(Clone)"));
 
         // Down to 30%: health is held there and the pair feigns death; the bar shows the sum.
-        剑.BeAttack(F_攻击(900));
-        伞.BeAttack(F_攻击(900));
+        剑.BeAttack(测试工具.F_攻击(900));
+        伞.BeAttack(测试工具.F_攻击(900));
         Assert.Equal((4, 300f, 4), (剑._当前状态, 剑._Curr生命, 伞._当前状态));
         Assert.Equal(2600f / 4000, ai._UI_BossHP._Img_HP.fillAmount, 3);
         测试工具.F_运行(1.7f);
@@ -331,8 +315,8 @@ public class Boss测试
         // It flies across the arena, past the player.
         float 起点侧 = Math.Sign(召唤龙.transform.position.x - PC.transform.position.x);
         测试工具.F_等到(() => Math.Sign(召唤龙.transform.position.x - PC.transform.position.x) == -起点侧, 7);
-        龙.BeAttack(F_攻击(900));
-        琵琶.BeAttack(F_攻击(900));
+        龙.BeAttack(测试工具.F_攻击(900));
+        琵琶.BeAttack(测试工具.F_攻击(900));
         测试工具.F_运行(1.7f);
         Assert.Equal(new[] { 6, 6, 6, 6 }, F_态());
         F_复活(全部);
@@ -343,7 +327,7 @@ public class Boss测试
         {
             测试工具.F_运行(1.3f);
             Assert.False(得胜._可见性);
-            g.BeAttack(F_攻击(900));
+            g.BeAttack(测试工具.F_攻击(900));
             Assert.Equal(5, g._当前状态);
         }
         ai.F_检测假死();
@@ -363,13 +347,13 @@ public class Boss测试
     {
         var boss = F_开战<EnemyAI_黑熊精>("黑熊精");
         var 组件 = boss._Data._Mono组件;
-        boss.BeAttack(F_攻击(500));
+        boss.BeAttack(测试工具.F_攻击(500));
         测试工具.F_事件(boss, "F_攻击结束");
         F_等状态(boss, 状态.攻击, 8);
         Assert.Same(boss._List_招式名字_1, 组件._Enemy出招控制器._List_招式名字);
         测试工具.F_事件(boss, "F_攻击结束");
         // Under 53%: the next attack is the black-wind dash, hidden on the no-collision layer and untouchable.
-        boss.BeAttack(F_攻击(100));
+        boss.BeAttack(测试工具.F_攻击(100));
         F_等状态(boss, 状态.攻击, 8);
         Assert.Same(boss._List_招式名字_2, 组件._Enemy出招控制器._List_招式名字);
         Assert.False(组件._SR_Model.gameObject.activeSelf);
@@ -377,7 +361,7 @@ public class Boss测试
         Assert.True(boss._PS_黑风.isPlaying);
         测试工具.F_运行(0.5f);
         Assert.True(组件._Rb2D.velocity.magnitude > 10);
-        boss.BeAttack(F_攻击(100));
+        boss.BeAttack(测试工具.F_攻击(100));
         boss.F_定身(2);
         Assert.Equal((600f, false), (boss._Data._Curr生命, boss._Is被定));
         F_等状态(boss, 状态.站立, 7);

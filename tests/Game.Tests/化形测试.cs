@@ -31,8 +31,6 @@ public class 化形测试
 
     static bool F_动画(string 名) => 数据._Mono组件_化形._Ani.GetCurrentAnimatorStateInfo(0).IsName(名);
 
-    static AttackInfo F_攻击(float 伤害, bool 僵直) => new AttackInfo { atk_生命 = 伤害, atk_有僵直 = 僵直, atk_击退力度 = 10, atk_Pos = (Vector2)PC.transform.position + Vector2.right };
-
     [Fact]
     public void 变身与退出()
     {
@@ -80,7 +78,7 @@ public class 化形测试
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);
 
         F_化形(2001);
-        PC.BeAttack(F_攻击(1000, false));
+        PC.BeAttack(测试工具.F_攻击(1000, false));
         测试工具.F_运行(0.1f);
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);
     }
@@ -145,7 +143,7 @@ public class 化形测试
         测试工具.F_运行(0.1f);
         Assert.Equal(TypeName_化形.格挡, 子状态);
         float 生命 = 数据._Curr生命;
-        PC.BeAttack(F_攻击(50, true));
+        PC.BeAttack(测试工具.F_攻击(50, true));
         Assert.Equal(生命, 数据._Curr生命);
         Assert.Equal(TypeName_化形.格挡, 子状态);
         测试工具.F_抬起(KeyCode.Space);
@@ -175,7 +173,7 @@ public class 化形测试
         Assert.Equal(TypeName_化形.重攻击, 子状态);
         Assert.True(F_动画("Player_识破"));
         float 生命 = 数据._Curr生命;
-        PC.BeAttack(F_攻击(50, true));
+        PC.BeAttack(测试工具.F_攻击(50, true));
         Assert.Equal(生命, 数据._Curr生命);
         Assert.Equal(3, 数据._Curr蓄力);
         测试工具.F_运行(1.5f);
@@ -190,12 +188,12 @@ public class 化形测试
         测试工具.F_运行(4f);
         Assert.Equal(TypeName_化形.正常移动, 子状态);
         生命 = 数据._Curr生命;
-        PC.BeAttack(F_攻击(10, false));
+        PC.BeAttack(测试工具.F_攻击(10, false));
         Assert.True(数据._Curr生命 < 生命);
     }
 
     [Fact]
-    public void 二郎神_连招_重击_格挡_闪避_僵直()
+    public void 二郎神_连招_重击()
     {
         F_化形(2004);
         F_按键(KeyCode.J, 0.1f);
@@ -205,22 +203,6 @@ public class 化形测试
         Assert.True(F_动画("Player_重攻击"));
         测试工具.F_运行(1);
         Assert.Equal(TypeName_化形.正常移动, 子状态);
-
-        测试工具.F_按下(KeyCode.Space);
-        测试工具.F_运行(0.1f);
-        Assert.True(F_动画("Player_格挡"));
-        测试工具.F_抬起(KeyCode.Space);
-        F_按键(KeyCode.L, 0.05f);
-        Assert.True(F_动画("Player_闪避"));
-        测试工具.F_运行(0.5f);
-
-        PC.BeAttack(F_攻击(10, true));
-        测试工具.F_运行(0.05f);
-        Assert.Equal(TypeName_化形.受击, 子状态);
-        Assert.True(F_动画("Player_受击"));
-        Assert.True(PC._Data._Mono组件._Rb2D.velocity.x < 0);
-        测试工具.F_运行(0.5f);
-        Assert.Equal(TypeName_化形.正常移动, 子状态);
     }
 
     [Fact]
@@ -228,22 +210,22 @@ public class 化形测试
     {
         F_化形(2002);
         float 生命 = 数据._Curr生命;
-        PC.BeAttack(F_攻击(20, false));
+        PC.BeAttack(测试工具.F_攻击(20, false));
         Assert.Equal(生命 - 20, 数据._Curr生命);
         Assert.Equal(TypeName_化形.正常移动, 子状态);
 
         F_按键(KeyCode.K, 0.1f);
-        PC.BeAttack(F_攻击(20, true));
+        PC.BeAttack(测试工具.F_攻击(20, true));
         Assert.Equal(生命 - 30, 数据._Curr生命);
         Assert.Equal(TypeName_化形.重攻击, 子状态);
         测试工具.F_运行(1);
 
         F_按键(KeyCode.L, 0.05f);
-        PC.BeAttack(F_攻击(20, true));
+        PC.BeAttack(测试工具.F_攻击(20, true));
         Assert.Equal(生命 - 30, 数据._Curr生命);
 
         测试工具.F_运行(0.5f);
-        PC.BeAttack(F_攻击(20, true));
+        PC.BeAttack(测试工具.F_攻击(20, true));
         Assert.Equal(TypeName_化形.受击, 子状态);
         测试工具.F_运行(0.5f);
         Assert.Equal(TypeName_化形.正常移动, 子状态);

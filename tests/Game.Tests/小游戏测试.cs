@@ -6,13 +6,6 @@ using Xunit;
 /// </summary>
 public class 小游戏测试
 {
-    static PlayerController F_玩家(string 关卡名)
-    {
-        测试工具.F_启动(关卡名);
-        EngineHost.Step();
-        return GameManager.Instance._PC;
-    }
-
     static int F_数量(string 名字)
     {
         int n = 0;
@@ -26,7 +19,7 @@ public class 小游戏测试
     [Fact]
     public void 坦克_加速冲撞_开火爆炸_无视受击_按装扮_再按6离开()
     {
-        var pc = F_玩家("不能");
+        var pc = 测试工具.F_玩家("不能");
         var 坦克 = pc._Data._Mono组件._GO_坦克;
         MyDataManager.Instance._Data_SL._解锁_坦克 = true;
         MyDataManager.Instance._Data_SL._当前使用套装 = 4002;
@@ -62,7 +55,7 @@ public class 小游戏测试
     [Fact]
     public void 马楼跳跳跳_自动右跑_蓄力跳高_落地_死亡区域只杀一次()
     {
-        var pc = F_玩家("马楼跳跳跳");
+        var pc = 测试工具.F_玩家("马楼跳跳跳");
         var 凤翅将军 = pc._Data._Mono组件._GO_凤翅将军;
         pc._Data._已经触发四姐名刀 = true;
         int 死亡次数 = 0;
@@ -94,7 +87,7 @@ public class 小游戏测试
     [Fact]
     public void 划龙舟_桃子与障碍各计一次_撞击时船有反应_按装扮坐人()
     {
-        var pc = F_玩家("划龙舟");
+        var pc = 测试工具.F_玩家("划龙舟");
         var 船 = pc._Data._Mono组件._GO_老猴子换船;
         var 龙舟 = Object.FindObjectOfType<C_马楼划龙舟>();
         Assert.True(船.gameObject.activeSelf);

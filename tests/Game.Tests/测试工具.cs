@@ -15,6 +15,21 @@ public static class 测试工具
         Assert.True(关卡.F_启动(关卡名));
     }
 
+    /// <summary>Boots the level as the host does, runs its first frame and hands the player.</summary>
+    public static PlayerController F_玩家(string 关卡名 = "不能")
+    {
+        F_启动(关卡名);
+        EngineHost.Step();
+        return GameManager.Instance._PC;
+    }
+
+    /// <summary>A hit from just left of the player, knockback 10, staggering unless told otherwise.</summary>
+    public static AttackInfo F_攻击(float 伤害, bool 有僵直 = true, float 僵直 = 0, bool 蓄力 = false, bool 远程 = false) => new AttackInfo
+    {
+        atk_生命 = 伤害, atk_有僵直 = 有僵直, atk_僵直 = 僵直, atk_是蓄力攻击 = 蓄力, atk_Is远程 = 远程, atk_击退力度 = 10,
+        atk_Pos = (Vector2)GameManager.Instance._PC.transform.position + new Vector2(-1, 0),
+    };
+
     public static void F_运行(float 秒)
     {
         EngineHost.Run(秒);

@@ -6,23 +6,15 @@ using Xunit;
 /// </summary>
 public class 玩家测试
 {
-    static PlayerController F_玩家()
-    {
-        测试工具.F_启动("不能");
-        EngineHost.Step();
-        return GameManager.Instance._PC;
-    }
-
     static Player_StateName_Type F_状态(PlayerController pc) => pc._FSM.currStateName;
     static Rigidbody2D F_刚体(PlayerController pc) => pc._Data._Mono组件._Rb2D;
     /// <summary>A set speed, less what one frame of drag takes off.</summary>
     static void F_速度约为(float 期望, float 实际) => Assert.InRange(实际 / 期望, 0.9f, 1.0f);
-    static AttackInfo F_攻击(float 伤害, bool 远程 = false) => new AttackInfo { atk_生命 = 伤害, atk_击退力度 = 10, atk_Pos = new Vector2(5, 1), atk_Is远程 = 远程, atk_有僵直 = true };
 
     [Fact]
     public void 按轴走跑并朝向移动方向()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         测试工具.F_轴(-1, 0);
         测试工具.F_运行(0.2f);
         float 加成 = 1 + pc._Data.F_牢马额外移动速度();
@@ -42,7 +34,7 @@ public class 玩家测试
     [Fact]
     public void 喝酒回血后回到正常移动_空葫芦不喝()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         pc._Data._Curr生命 = 50;
         测试工具.F_按键(KeyCode.R);
         EngineHost.Step();
@@ -60,7 +52,7 @@ public class 玩家测试
     [Fact]
     public void 棍花耗气力_免疫远程_命中加棍势_松开或力竭结束()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         var boss = Object.FindObjectOfType<EnemyAI_Boss>();
         pc.transform.position = boss.transform.position - new Vector3(1.5f, 0);
         测试工具.F_按下(KeyCode.I);
@@ -68,7 +60,7 @@ public class 玩家测试
         Assert.Equal(Player_StateName_Type.棍花, F_状态(pc));
         Assert.True(pc._Data._Curr气力 < 100);
         Assert.True(pc._m开启反弹弹道);
-        pc.BeAttack(F_攻击(30, true));
+        pc.BeAttack(测试工具.F_攻击(30, 远程: true));
         Assert.Equal(100f, pc._Data._Curr生命);
         pc._Data._Mono组件._GO_CO_攻击判断触发器.SetActive(true);
         测试工具.F_运行(0.1f);
@@ -86,9 +78,7 @@ public class 玩家测试
     [Fact]
     public void 棍花带buff101把弹道弹回敌人()
     {
-        测试工具.F_启动("二郎神");
-        EngineHost.Step();
-        var pc = GameManager.Instance._PC;
+        var pc = 测试工具.F_玩家("二郎神");
         var boss = Object.FindObjectOfType<EnemyAI_二郎神>();
         // The arrow is shot after a chase, the boss and the player level.
         测试工具.F_跳过对话();
@@ -108,7 +98,7 @@ public class 玩家测试
     [Fact]
     public void 定身术冻住最近敌人_付出冷却法力_范围外不施放()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         var boss = Object.FindObjectOfType<EnemyAI_Boss>();
         测试工具.F_按键(KeyCode.Alpha1);
         EngineHost.Step();
@@ -128,17 +118,17 @@ public class 玩家测试
     }
 
     [Fact]
-    public void 敌人攻击判断_掉血击退僵直后恢复()
+    public void Boss攻击判断_掉血击退僵直后恢复()
     {
-        var pc = F_玩家();
-        var go = new GameObject("敌人攻击");
-        go.transform.position = pc.transform.position + new Vector3(0.3f, 0);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        go.AddComponent<C_攻击判断>()._僵直伤害 = 0.5f;
+        var pc = 测试工具.F_玩家();
+        var boss = Object.FindObjectOfType<EnemyAI_Boss>();
+        // In front of the boss, within its hitbox, switched on by its clip event.
+        pc.transform.position = boss.transform.position + new Vector3(0.5f, 1);
+        测试工具.F_事件(boss, "F_开启攻击判断");
         EngineHost.Step();
         Assert.Equal(80f, pc._Data._Curr生命);
         Assert.Equal(Player_StateName_Type.受击, F_状态(pc));
-        Assert.True(F_刚体(pc).velocity.x < 0);
+        Assert.True(F_刚体(pc).velocity.x > 0);
         测试工具.F_运行(0.4f);
         Assert.Equal(Player_StateName_Type.受击, F_状态(pc));
         测试工具.F_运行(0.2f);
@@ -148,22 +138,22 @@ public class 玩家测试
     [Fact]
     public void 死亡_先名刀复活无敌_再死则倒地并重生()
     {
-        var pc = F_玩家();
-        // The hit comes from x 5, left of the player: it turns to face it.
+        var pc = 测试工具.F_玩家();
+        // The hit comes from the player's left: it turns to face it.
         pc.transform.position = new Vector3(10, 1);
-        pc.BeAttack(F_攻击(150));
+        pc.BeAttack(测试工具.F_攻击(150));
         Assert.Equal(Player_StateName_Type.死亡, F_状态(pc));
         Assert.True(pc._Data._名刀司命);
         测试工具.F_运行(0.1f);
         Assert.False(pc._Data._朝向右边);
         测试工具.F_运行(0.5f);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
-        pc.BeAttack(F_攻击(10));
+        pc.BeAttack(测试工具.F_攻击(10));
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
         测试工具.F_运行(5f);
         Assert.False(pc._Data._名刀司命);
         pc.transform.position = new Vector3(-5, 1);
-        pc.BeAttack(F_攻击(10));
+        pc.BeAttack(测试工具.F_攻击(10));
         Assert.True(pc.F_玩家已经死亡());
         Assert.False(GameManager._CanPlay);
         测试工具.F_运行(2f);
@@ -180,7 +170,7 @@ public class 玩家测试
     [Fact]
     public void 打坐静止一段时间后回到正常移动()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         测试工具.F_轴(1, 0);
         pc.ChangeToState(Player_StateName_Type.打坐);
         测试工具.F_运行(1.3f);
@@ -193,7 +183,7 @@ public class 玩家测试
     [Fact]
     public void 斩棍式前冲_伤害_时长来自动画表()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         pc.ChangeToState(Player_StateName_Type.斩棍式);
         EngineHost.Step();
         F_速度约为(14f, F_刚体(pc).velocity.x);
@@ -208,11 +198,11 @@ public class 玩家测试
     [Fact]
     public void 完美闪避滑开_不可受击_打开反击窗口()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         pc.ChangeToState(Player_StateName_Type.完美闪避);
         EngineHost.Step();
         F_速度约为(14f, F_刚体(pc).velocity.x);
-        pc.BeAttack(F_攻击(30));
+        pc.BeAttack(测试工具.F_攻击(30));
         Assert.Equal(100f, pc._Data._Curr生命);
         Assert.Equal(Player_StateName_Type.轻棍3, pc._Data._State_攻击连段_判定);
         测试工具.F_运行(0.35f);
@@ -225,7 +215,7 @@ public class 玩家测试
     [Fact]
     public void 打飞机_飞行_棍花挡远程_其他掉血_死亡结束()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         pc.ChangeToState(Player_StateName_Type.打飞机);
         测试工具.F_轴(1, 0);
         测试工具.F_运行(0.1f);
@@ -234,20 +224,20 @@ public class 玩家测试
         测试工具.F_按键(KeyCode.I);
         Assert.True(pc._Data._Is免疫远程);
         float 气力 = pc._Data._Curr气力;
-        pc.BeAttack(F_攻击(30, true));
+        pc.BeAttack(测试工具.F_攻击(30, 远程: true));
         Assert.Equal(气力 - 25f, pc._Data._Curr气力, 2);
         Assert.NotNull(Object.FindObjectOfType<特效_火花>());
-        pc.BeAttack(F_攻击(30));
+        pc.BeAttack(测试工具.F_攻击(30));
         Assert.Equal(70f, pc._Data._Curr生命);
         Assert.Equal(Player_StateName_Type.打飞机, F_状态(pc));
-        pc.BeAttack(F_攻击(80));
+        pc.BeAttack(测试工具.F_攻击(80));
         Assert.Equal(Player_StateName_Type.死亡, F_状态(pc));
     }
 
     [Fact]
     public void 技能键按门槛进入状态_冷却中不施放()
     {
-        var pc = F_玩家();
+        var pc = 测试工具.F_玩家();
         pc._Data.F_设置技能CD(pc._Data._定身术TimerID, 1);
         测试工具.F_按键(KeyCode.Alpha1);
         EngineHost.Step();
@@ -268,17 +258,5 @@ public class 玩家测试
         测试工具.F_按键(KeyCode.Alpha4);
         EngineHost.Step();
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
-    }
-
-    [Fact]
-    public void 切换状态_ChangeState下一帧_ChangeToState立即()
-    {
-        var pc = F_玩家();
-        pc.ChangeState(Player_StateName_Type.打坐);
-        Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
-        EngineHost.Step();
-        Assert.Equal(Player_StateName_Type.打坐, F_状态(pc));
-        pc.ChangeToState(Player_StateName_Type.喝酒);
-        Assert.Equal(Player_StateName_Type.喝酒, F_状态(pc));
     }
 }

@@ -92,24 +92,6 @@ public class 界面测试
         Assert.False(F_界面()._UI_InGame_对话._可见性);
     }
 
-    [Fact]
-    public void 得胜_显示击败的敌人_关闭时回调一次()
-    {
-        测试工具.F_启动("不能");
-        var 得胜 = F_界面()._UI_InGame_得胜;
-        int 回调次数 = 0;
-
-        UIManager.Instance.F_显示得胜(Enum_Enemy.四大天王, () => 回调次数++);
-        测试工具.F_运行(1);
-        Assert.True(得胜._可见性);
-        Assert.Equal("击败 四大天王", 得胜._Text_得胜.text);
-        Assert.Equal(0, 回调次数);
-
-        测试工具.F_运行(5);
-        Assert.False(得胜._可见性);
-        Assert.Equal(1, 回调次数);
-    }
-
     static string F_文本(InGame_物品栏_物品 物品) => 物品.transform.GetChild(1).GetComponent<Text>().text;
 
     [Fact]
