@@ -13,7 +13,7 @@ public static partial class 关卡
         if (Array.IndexOf(_关卡名, 名字) < 0) return false;
         EngineHost.Boot();
         // The boss arenas reach down to y -8 (二郎神's axe leap lands there); the minigames keep their floor at 0.
-        float 底边 = Array.IndexOf(_关卡名, 名字) < 5 ? -10 : 0;
+        float 底边 = 名字 is "马楼跳跳跳" or "划龙舟" ? 0 : -10;
         Prefab工具.F_墙体("地面", new Vector3(0, 底边 - 1), new Vector2(120, 2));
         Prefab工具.F_墙体("左墙", new Vector3(-61, 10), new Vector2(2, 64));
         Prefab工具.F_墙体("右墙", new Vector3(61, 10), new Vector2(2, 64));
