@@ -71,9 +71,8 @@ public class PlayerState_坦克 : Player_StateBase
         }
 
 
-        // Ram detection is on only while horizontal speed exceeds 60% of a top speed; the second
-        // test compares x against the vertical limit, 3 × 0.6 = 1.8.
-        if (Mathf.Abs(_当前速度.x) > _最大速度.x * 0.6f || Mathf.Abs(_当前速度.x) > _最大速度.y * 0.6f)
+        // Ram detection is on while either axis passes 60% of its own top speed.
+        if (Mathf.Abs(_当前速度.x) > _最大速度.x * 0.6f || Mathf.Abs(_当前速度.y) > _最大速度.y * 0.6f)
         {
             _Mono组件._GO_坦克.F_开启或关闭冲撞检测(true);
         }

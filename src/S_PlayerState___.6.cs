@@ -10,6 +10,7 @@ public class PlayerState_死亡 : Player_StateBase
     Coroutine _Cor_死亡;
     public override void OnEnter()
     {
+        _color_影子 = _Mono组件._SR_影子.color;
         // The one-time revive: it marks itself used, grants a timed 名刀司命 state of 四姐名刀._气力消耗
         // seconds, and plays the revive instead of dying.
         if (_Data.F_可以触发四姐名刀())
@@ -28,7 +29,6 @@ public class PlayerState_死亡 : Player_StateBase
 
             GameManager._CanPlay = false;
 
-            _color_影子 = _Mono组件._SR_影子.color;
             _Cor_死亡 = _Mono.StartCoroutine(Cor_死亡());
         }
 
@@ -107,8 +107,7 @@ public class PlayerState_死亡 : Player_StateBase
         _Mono组件._SR_影子.DOKill();
         _Rb2D.bodyType = RigidbodyType2D.Dynamic;
         _Mono组件._SR_Model.color = new Color(1f, 1f, 1f, 1f);
-        // Restores the shadow color saved on entry; on the revive path it was never saved, so the
-        // default color is used.
+        // Restores the shadow color saved on entry.
         _Mono组件._SR_影子.color = _color_影子;
     }
     public override void OnUpdate()

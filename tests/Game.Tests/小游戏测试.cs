@@ -27,9 +27,9 @@ public class 小游戏测试
         Assert.Equal(Player_StateName_Type.坦克, pc._FSM.currStateName);
         Assert.Same(坦克._AniC_大圣, 坦克._Ani.runtimeAnimatorController);
         测试工具.F_轴(1, 0);
-        测试工具.F_运行(0.1f);
+        测试工具.F_运行(0.5f);
         Assert.False(坦克._C_攻击判断.gameObject.activeSelf);
-        测试工具.F_运行(1f);
+        测试工具.F_运行(0.6f);
         Assert.True(坦克._C_攻击判断.gameObject.activeSelf);
         Assert.InRange(pc._Data._Mono组件._Rb2D.velocity.x, 3f, 6f);
         测试工具.F_轴(0, 0);

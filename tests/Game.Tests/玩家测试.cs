@@ -43,6 +43,10 @@ public class 玩家测试
         Assert.Equal(2, pc._Data._Curr酒);
         测试工具.F_运行(0.65f);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
+        测试工具.F_按键(KeyCode.R);
+        EngineHost.Step();
+        Assert.Equal(100f, pc._Data._Curr生命);
+        测试工具.F_运行(0.65f);
         pc._Data._Curr酒 = 0;
         测试工具.F_按键(KeyCode.R);
         测试工具.F_运行(0.1f);
@@ -139,6 +143,7 @@ public class 玩家测试
     public void 死亡_先名刀复活无敌_再死则倒地并重生()
     {
         var pc = 测试工具.F_玩家();
+        var 影子 = pc._Data._Mono组件._SR_影子.color;
         // The hit comes from the player's left: it turns to face it.
         pc.transform.position = new Vector3(10, 1);
         pc.BeAttack(测试工具.F_攻击(150));
@@ -148,6 +153,7 @@ public class 玩家测试
         Assert.False(pc._Data._朝向右边);
         测试工具.F_运行(0.5f);
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
+        Assert.Equal(影子, pc._Data._Mono组件._SR_影子.color);
         pc.BeAttack(测试工具.F_攻击(10));
         Assert.Equal(Player_StateName_Type.正常移动, F_状态(pc));
         测试工具.F_运行(5f);
