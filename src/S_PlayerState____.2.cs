@@ -33,6 +33,8 @@ public class PlayerState_打飞机 : Player_StateBase
     public override void OnExit()
     {
         _Mono._静止玩家 = false;
+        // A state change mid-spin, such as death, releases the spin too.
+        F_棍花Up();
         if (!_NextState_Is死亡状态)
         {
             _Mono组件._打飞机云.SetActive(false);

@@ -238,6 +238,7 @@ public class 玩家测试
         Assert.Equal(Player_StateName_Type.打飞机, F_状态(pc));
         pc.BeAttack(测试工具.F_攻击(80));
         Assert.Equal(Player_StateName_Type.死亡, F_状态(pc));
+        Assert.False(pc._Data._Is免疫远程);
     }
 
     [Fact]
