@@ -158,10 +158,10 @@ public class EnemyAI_二郎神 : EnemyAI_Boss
     {
         float dir = _Data._Pos_追击目标位置.x > transform.position.x ? 1 : -1;
         int 列数_正负 = 4;
-        float x单位偏移 = 1.254f;
+        float y单位偏移 = 1.254f;
         for (int f = (-列数_正负); f <= 列数_正负; f++)
         {
-            F_生成一条(transform.position + new Vector3(0, f * x单位偏移), dir);
+            F_生成一条(transform.position + new Vector3(0, f * y单位偏移), dir);
         }
     }
     #endregion

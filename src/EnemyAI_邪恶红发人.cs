@@ -19,8 +19,8 @@ public class EnemyState_红发人_追击 : EnemyState_Boss
 
     protected float 期望 = 5;
     protected float _间隔 = 0.2f;
-    protected int _1 = 5;
-    protected int _2 = 10;
+    protected int _判定次数下限 = 5;
+    protected int _判定次数上限 = 10;
 
     public int _AniID_站立 = Animator.StringToHash("站立");
     public int _AniID_移动 = Animator.StringToHash("移动");
@@ -60,11 +60,11 @@ public class EnemyState_红发人_追击 : EnemyState_Boss
     /// </summary>
     public void F_计算攻击欲望()
     {
-        _1 = (int)(_Data._追击时间_x / _间隔) + 1;
-        _2 = (int)(_Data._追击时间_y / _间隔) + 1;
+        _判定次数下限 = (int)(_Data._追击时间_x / _间隔) + 1;
+        _判定次数上限 = (int)(_Data._追击时间_y / _间隔) + 1;
         
         _累计追击判定次数 = 0;
-        _判断X次后出手 = Random.Range(_1, _2);
+        _判断X次后出手 = Random.Range(_判定次数下限, _判定次数上限);
     }
 
 
@@ -196,7 +196,7 @@ public class EnemyState_红发人_追击 : EnemyState_Boss
         if (_累计追击判定次数 > _判断X次后出手)
         {
             _累计追击判定次数 = 0;
-            _判断X次后出手 = Random.Range(_1, _2);
+            _判断X次后出手 = Random.Range(_判定次数下限, _判定次数上限);
 
             return true;
         }

@@ -40,11 +40,11 @@ public class Enemy_邪恶红发人_召唤火山 : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.TryGetComponent(out IBeAttack BeAttack))
+        if (collision.gameObject.TryGetComponent(out IBeAttack target))
         {
             // Skips targets on side 2, so the volcano's contact damage never hurts them.
-            if (BeAttack._阵营 == 2) return;
-            BeAttack.BeAttack(new AttackInfo
+            if (target._阵营 == (int)Enum_阵营ID.敌人) return;
+            target.BeAttack(new AttackInfo
             {
                 atk_生命 = _Atk * _招式Info_召唤火山_碰撞._伤害系数,
                 atk_阴阳 = 0,

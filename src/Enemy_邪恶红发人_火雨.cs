@@ -14,8 +14,8 @@ public class Enemy_邪恶红发人_火雨 : MonoBehaviour
     /// </summary>
     public void F_Ani_生成爆炸特效()
     {
-        var supirs = Instantiate(_GO_爆炸特效Prefab, transform.position, Quaternion.identity);
-        supirs.transform.localScale = transform.localScale;
+        var 爆炸特效 = Instantiate(_GO_爆炸特效Prefab, transform.position, Quaternion.identity);
+        爆炸特效.transform.localScale = transform.localScale;
 
         // Only the big version shakes the camera.
         if (_是地爆天星)

@@ -7,9 +7,9 @@ public class PlayerState_定身术 : Player_StateBase
     /// <summary>
     /// Release happens 0.18 s in; the state ends at 0.38 s, so _Timer holds the remaining 0.20 s.
     /// </summary>
-    float _Time1 = 0.18f;
-    float _Time2 = 0.38f;
-    float _Timer1;
+    float _释放时间 = 0.18f;
+    float _结束时间 = 0.38f;
+    float _释放计时;
     bool _成功释放 = false;
     public PlayerState_定身术()
     {
@@ -19,8 +19,8 @@ public class PlayerState_定身术 : Player_StateBase
     {
         _Rb2D.velocity = Vector2.zero;
         _Ani.Play(AniID._Player_定身术);
-        _Timer1 = _Time1;
-        _Timer = _Time2 - _Time1;
+        _释放计时 = _释放时间;
+        _Timer = _结束时间 - _释放时间;
         _NextState = Player_StateName_Type.正常移动;
         _成功释放 = false;
         // Cooldown and mana are charged on entry, even if the state is left before the release
@@ -34,7 +34,7 @@ public class PlayerState_定身术 : Player_StateBase
 
     public override void OnExit()
     {
-        // Leaving before _Timer1 runs out means the spell never fired, so the exhausted sound
+        // Leaving before _释放计时 runs out means the spell never fired, so the exhausted sound
         // plays instead.
         if (!_成功释放)
         {
@@ -44,11 +44,11 @@ public class PlayerState_定身术 : Player_StateBase
 
     public override void OnUpdate()
     {
-        if (_Timer1 > 0f)
+        if (_释放计时 > 0f)
         {
-            _Timer1 -= Time.deltaTime;
+            _释放计时 -= Time.deltaTime;
 
-            if (_Timer1 <= 0f)
+            if (_释放计时 <= 0f)
             {
                 _成功释放 = true;
                 BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_定身术();

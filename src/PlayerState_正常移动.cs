@@ -131,10 +131,10 @@ public class PlayerState_正常移动 : Player_StateBase
                 {
 
                     // Every collider carrying I定身术 joins the list used when buff 104 is active.
-                    if (item.TryGetComponent<I定身术>(out I定身术 zegard))
+                    if (item.TryGetComponent<I定身术>(out I定身术 目标))
                     {
-                        _Data._List_定身目标.Add(zegard);
-                        Debug.Log($"F_定身术>>{item.name}>>|>{zegard}<|");
+                        _Data._List_定身目标.Add(目标);
+                        Debug.Log($"F_定身术>>{item.name}>>|>{目标}<|");
                     }
                 }
 
