@@ -253,8 +253,7 @@ public class EnemyAI_四_总控制器 : EnemyAI_Boss
         BELTELIO_MonoSingleton<CameraController>.Instance.F_设置补间跟随时间(2.5f);
         BELTELIO_MonoSingleton<CameraController>.Instance._由外部控制中 = false;
         BELTELIO_MonoSingleton<CameraController>.Instance._Camera.transform.DOLocalMove(new Vector2(0, Launcher._镜头偏移.y), 1.5f);
-        float lerp = 3;
-        BELTELIO_MonoSingleton<CameraController>.Instance.F_DOOrthoSize_设置镜头大小(Launcher._镜头默认大小 + lerp, 0.75f);
+        BELTELIO_MonoSingleton<CameraController>.Instance.F_DOOrthoSize_设置镜头大小(Launcher._镜头默认大小 + 3, 0.75f);
         BELTELIO_MonoSingleton<CameraController>.Instance.F_刷新边界(-1f);
     }
 

@@ -82,8 +82,7 @@ public class EnemyState_红发人_追击 : EnemyState_Boss
         // Faces the target; a target exactly level in x counts as left.
         _Mono.transform.localScale = new Vector3( (t.x > p.x) ? 1 : -1, 1, 1);
 
-        Vector2 c = t;
-        float dis = Vector2.Distance(p, c);
+        float dis = Vector2.Distance(p, t);
 
         // Teleport only fires when the target is closer than 3 or farther than 9; in between, or
         // with no charges left, the boss just stands.

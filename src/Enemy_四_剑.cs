@@ -38,8 +38,7 @@ public class Enemy_四_剑 : Enemy_四_Base
         // Replaces the 5-second attack timer. Once the sword is out, the guardian returns 1.5 s
         // later.
         _Timer1 = 1.5f;
-        var v2 = _EnemyAI_四_总控制器._C_AI_范围检测._目标位置;
-        _Enemy_四_剑_召唤剑.transform.position = v2;
+        _Enemy_四_剑_召唤剑.transform.position = _EnemyAI_四_总控制器._C_AI_范围检测._目标位置;
         _Enemy_四_剑_召唤剑.F_被召唤();
     }
 

@@ -124,7 +124,6 @@ public class Enemy_火山_真火山 : MonoBehaviour, IBeAttack
 
     IEnumerator Cor_对话(string str)
     {
-        string output = "";
         // Runs to i == Length so the final step shows the full string; unscaled time keeps typing
         // during pause or slow motion.
         for (int i = 0; i <= str.Length; i++)
@@ -136,8 +135,7 @@ public class Enemy_火山_真火山 : MonoBehaviour, IBeAttack
                 if (timer >= _打字间隔) break;
                 yield return null;
             }
-            output = str.Substring(0, i);
-            _Text_对话文本.text = output;
+            _Text_对话文本.text = str.Substring(0, i);
         }
     }
 }

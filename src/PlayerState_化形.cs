@@ -80,7 +80,7 @@ public class PlayerState_化形 : Player_StateBase
         _Data.F_设置技能CD(_Data._化形TimerID, 1);
 
 
-        var obj = MonoBase.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector3)((Vector2)_Mono组件.transform.position + new Vector2(0, 1.15f)), Quaternion.identity);
+        MonoBase.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector2)_Mono组件.transform.position + new Vector2(0, 1.15f), Quaternion.identity);
 
 
         _轻攻击序号 = 1;
@@ -112,7 +112,7 @@ public class PlayerState_化形 : Player_StateBase
         EventArgs_Player状态提示_生命过低.Trigger((_Data._Curr生命 / _Data._Max生命) < 0.2f);
         if (!_Data._强制退出化形)
         {
-            var obj = MonoBase.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector3)((Vector2)_Mono组件.transform.position + new Vector2(0, 1.15f)), Quaternion.identity);
+            MonoBase.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector2)_Mono组件.transform.position + new Vector2(0, 1.15f), Quaternion.identity);
         }
 
         _Mono组件._SR_Model.SetAlpha(1);

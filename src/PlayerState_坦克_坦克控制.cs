@@ -44,9 +44,7 @@ public class PlayerState_坦克_坦克控制 : MonoBehaviour
         
         if (rhResult)
         {
-            Vector2 vecExtra = new Vector2(rhResult.point.x, _Tsf_枪口.position.y);
-
-            Instantiate(_CO_爆炸伤害范围, vecExtra, Quaternion.identity);
+            Instantiate(_CO_爆炸伤害范围, new Vector2(rhResult.point.x, _Tsf_枪口.position.y), Quaternion.identity);
         }
     }
     #endregion

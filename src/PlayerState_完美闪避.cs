@@ -14,7 +14,7 @@ public class PlayerState_完美闪避 : Player_StateBase
     {
         _Rb2D.drag = 0f;
         _Rb2D.velocity = Vector2.zero;
-        GameObject gO = GameObject.Instantiate(_Mono组件._GO_完美闪避残影Prefab, _Mono.transform.position, Quaternion.identity);
+        GameObject.Instantiate(_Mono组件._GO_完美闪避残影Prefab, _Mono.transform.position, Quaternion.identity);
 
 
         _Ani.Play(AniID._Player_完美闪避);

@@ -98,7 +98,7 @@ public class PlayerState_打飞机 : Player_StateBase
 
             Debug.LogError("格挡弓箭");
 
-            GameObject.Instantiate(_Mono组件._特效_火花Prefab, ((Vector3)attackInfo.atk_Pos), Quaternion.identity).F_Init(((Vector2)_Mono组件.transform.position - attackInfo.atk_Pos).normalized);
+            GameObject.Instantiate(_Mono组件._特效_火花Prefab, attackInfo.atk_Pos, Quaternion.identity).F_Init(((Vector2)_Mono组件.transform.position - attackInfo.atk_Pos).normalized);
             return;//格挡弓箭
         }
 

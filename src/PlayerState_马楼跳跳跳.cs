@@ -69,9 +69,7 @@ public class PlayerState_马楼跳跳跳 : Player_StateBase
     public void F_设置能量条显示(bool 显示)
     {
         _Tween_能量条显示?.Kill();
-        float 前end = 显示 ? 1 : 0;
-        float 前time = 显示 ? 0.1f : 0.2f;
-        _Tween_能量条显示 = _Mono组件._GO_凤翅将军._CG_能量条.DOFade(前end, 前time);
+        _Tween_能量条显示 = _Mono组件._GO_凤翅将军._CG_能量条.DOFade(显示 ? 1 : 0, 显示 ? 0.1f : 0.2f);
     }
     public void F_设置能量条进度(float 进度, float time)
     {
