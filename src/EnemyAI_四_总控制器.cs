@@ -156,7 +156,7 @@ public class EnemyAI_四_总控制器 : EnemyAI_Boss
                         {
                             BELTELIO_MonoSingleton<UIManager>.Instance.F_触发对话(_对话类型_死亡, () =>
                             {
-                                BELTELIO_MonoSingleton<MyDataManager>.Instance.F_击败Boss(20710);
+                                BELTELIO_MonoSingleton<MyDataManager>.Instance.F_击败Boss((int)Enum_Enemy.四大天王);
                                 F_Action_Boss死亡();
                                 F_Boss战镜头_关闭();
                                 BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_收集灵韵();
@@ -167,7 +167,7 @@ public class EnemyAI_四_总控制器 : EnemyAI_Boss
                         }
                         else
                         {
-                            BELTELIO_MonoSingleton<MyDataManager>.Instance.F_击败Boss(20710);
+                            BELTELIO_MonoSingleton<MyDataManager>.Instance.F_击败Boss((int)Enum_Enemy.四大天王);
                             F_Action_Boss死亡();
                             F_Boss战镜头_关闭();
                             BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_收集灵韵();

@@ -156,15 +156,15 @@ public class EnemyState_黑熊精_攻击 : EnemyState_Boss
         // collisions), so leaving early still restores the boss.
         _Mono组件._SR_Model.gameObject.SetActive(true);
         _Mono_黑熊精._转阶段中 = false;
-        _Mono组件.gameObject.layer = 6;
+        _Mono组件.gameObject.layer = (int)GameData.LayerName.Enemy;
         _Data._Mono组件.StopAllCoroutines();
         _跟随移动 = false;
         _Mono组件._EnemyAni招式._跟随移动 = false;
         _Rb2D.bodyType = RigidbodyType2D.Dynamic;
         _Mono组件._Co2D_自身碰撞器.enabled = true;
         _Rb2D.drag = _EnterDrag;
-        Physics2D.IgnoreLayerCollision(6, 3, false);
-        Physics2D.IgnoreLayerCollision(6, 10, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.物理攻击, false);
     }
 
     private void F_更新攻击方向()
@@ -181,8 +181,8 @@ public class EnemyState_黑熊精_攻击 : EnemyState_Boss
         _Mono组件._SR_Model.gameObject.SetActive(false);
         _Mono_黑熊精._PS_扩散.Play();
         _Mono_黑熊精._PS_黑风.Play();
-        // Layer 15 while hidden; F_恢复身形 and OnExit set it back to 6.
-        _Mono组件.gameObject.layer = 15;
+        // Layer 无碰撞 while hidden; F_恢复身形 and OnExit set it back to Enemy.
+        _Mono组件.gameObject.layer = (int)GameData.LayerName.无碰撞;
     }
 
     private void F_恢复身形()
@@ -191,7 +191,7 @@ public class EnemyState_黑熊精_攻击 : EnemyState_Boss
         _Mono组件._SR_Model.gameObject.SetActive(true);
         _Mono_黑熊精._PS_扩散.Play();
         _Mono_黑熊精._PS_黑风.Stop();
-        _Mono组件.gameObject.layer = 6;
+        _Mono组件.gameObject.layer = (int)GameData.LayerName.Enemy;
 
     }
     

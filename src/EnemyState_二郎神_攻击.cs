@@ -66,17 +66,17 @@ public class EnemyState_二郎神_攻击 : EnemyState_Boss
     public override void OnExit()
     {
         _Mono_二郎神._转阶段中 = false;
-        // Restores the layer, collider, body type and layer collisions (6 with 3 and 10) that
+        // Restores the layer, collider, body type and layer collisions (Enemy with 玩家 and 物理攻击) that
         // attack animations may change.
-        _Mono组件.gameObject.layer = 6;
+        _Mono组件.gameObject.layer = (int)GameData.LayerName.Enemy;
         _Data._Mono组件.StopAllCoroutines();
         _跟随移动 = false;
         _Mono组件._EnemyAni招式._跟随移动 = false;
         _Rb2D.bodyType = RigidbodyType2D.Dynamic;
         _Mono组件._Co2D_自身碰撞器.enabled = true;
         _Rb2D.drag = _EnterDrag;
-        Physics2D.IgnoreLayerCollision(6, 3, false);
-        Physics2D.IgnoreLayerCollision(6, 10, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.物理攻击, false);
     }
     protected void F_更新攻击方向()
     {

@@ -37,7 +37,7 @@ public class Enemy_四_Base : MonoBehaviour, IBeAttack
     public Transform _Tsf_震动;
 
 
-    public int _阵营 { get => 2; set => Debug.LogError("set_阵营"); }
+    public int _阵营 { get => (int)Enum_阵营ID.敌人; set => Debug.LogError("set_阵营"); }
 
     public Vector2 _BeAttack_Pos { get; set; }
     public float _BeAttack_击退力度 { get; set; }

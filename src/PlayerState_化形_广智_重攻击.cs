@@ -56,7 +56,7 @@ public class PlayerState_化形_广智_重攻击 : PlayerState_化形_Base
     {
         _Data._重击选项 = Enum_化形_重攻击.普通;
         _Data._释放蓄力状态 = false;
-        Physics2D.IgnoreLayerCollision(6, 3, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
         _Data._Mono组件_化形.StopAllCoroutines();
         _Data._Rb2D.drag = 5;
         _Data._Mono组件_化形._C_攻击判断._是蓄力攻击 = false;
@@ -77,13 +77,13 @@ public class PlayerState_化形_广智_重攻击 : PlayerState_化形_Base
         yield return new WaitForSeconds(0.5f);
 
         _Data._Mono组件_化形._Ani.Play("突刺_1");
-        // Drag is zeroed so the 44-unit velocity holds for the whole 0.15888 s dash, and layers 6
-        // and 3 stop colliding for that window.
+        // Drag is zeroed so the 44-unit velocity holds for the whole 0.15888 s dash, and layers Enemy
+        // and 玩家 stop colliding for that window.
         _Data._Rb2D.drag = 0;
-        Physics2D.IgnoreLayerCollision(6, 3, true);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, true);
         _Data._Rb2D.velocity = currDir * 44;
         yield return new WaitForSeconds(0.15888f);
-        Physics2D.IgnoreLayerCollision(6, 3, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
         _Data._Rb2D.drag = 5;
 
         _Data._Mono组件_化形._Ani.Play("突刺_2");

@@ -28,7 +28,7 @@ public class PlayerState_化形_闪避 : PlayerState_化形_Base
         _Data._Curr神力 -= _Data._闪避消耗神力;
         _Timer = _Data._闪避持续时间;
         _Data._Mono组件_化形._Ani.Play(_闪避动画名称);
-        Physics2D.IgnoreLayerCollision(6, 3, true);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, true);
     }
 
 
@@ -37,7 +37,7 @@ public class PlayerState_化形_闪避 : PlayerState_化形_Base
     {
         _Data._不可受击状态 = false;
         _Data._Rb2D.drag = 5;
-        Physics2D.IgnoreLayerCollision(6, 3, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
     }
 
     public override void OnUpdate()

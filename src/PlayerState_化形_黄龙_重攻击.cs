@@ -82,7 +82,7 @@ public class PlayerState_化形_黄龙_重攻击 : PlayerState_化形_Base
     /// </summary>
     public override void OnExit()
     {
-        _Data._MonoPlayer.gameObject.layer = 3;
+        _Data._MonoPlayer.gameObject.layer = (int)GameData.LayerName.玩家;
         _Data._重击选项 = Enum_化形_重攻击.普通;
         _Data._释放蓄力状态 = false;
         _Data._Mono组件_化形.StopAllCoroutines();
@@ -143,7 +143,7 @@ public class PlayerState_化形_黄龙_重攻击 : PlayerState_化形_Base
         yield return new WaitForSeconds(0.16666f);
         Debug.LogError("Cor_普通>>Player_地面龙车>>3");
         _Data._Rb2D.drag = 5;
-        _Data._MonoPlayer.gameObject.layer = 3;
+        _Data._MonoPlayer.gameObject.layer = (int)GameData.LayerName.玩家;
         yield return new WaitForSeconds(0.25f);
         Debug.LogError("Cor_普通>>Player_地面龙车>>4");
         F_化形_ChangeState(TypeName_化形.正常移动);
@@ -283,7 +283,7 @@ public class PlayerState_化形_黄龙_重攻击 : PlayerState_化形_Base
 
         _Data._不可受击状态 = true;
         F_更新攻击方向();
-        _Data._MonoPlayer.gameObject.layer = 3;
+        _Data._MonoPlayer.gameObject.layer = (int)GameData.LayerName.玩家;
         yield return new WaitForSeconds(0.33f);
 
         F_化形_ChangeState(TypeName_化形.正常移动);

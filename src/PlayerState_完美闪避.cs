@@ -43,15 +43,15 @@ public class PlayerState_完美闪避 : Player_StateBase
 
         BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_完美闪避();
 
-        // Layers 6 and 3 stop colliding for the dodge; OnExit must re-enable this, or the player
+        // Layers Enemy and 玩家 stop colliding for the dodge; OnExit must re-enable this, or the player
         // keeps passing through that layer.
-        Physics2D.IgnoreLayerCollision(6, 3, true);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, true);
     }
 
     public override void OnExit()
     {
         _Rb2D.drag = 5f;
-        Physics2D.IgnoreLayerCollision(6, 3, false);
+        Physics2D.IgnoreLayerCollision((int)GameData.LayerName.Enemy, (int)GameData.LayerName.玩家, false);
         _Data._可以受击 = true;
     }
 

@@ -18,7 +18,7 @@ public class PlayerState_正常移动 : Player_StateBase
         // Entering this state resets physics, layer, alpha and collider shape, so states that
         // change these rely on returning here.
         _Rb2D.gravityScale = 0f;
-        _Mono.gameObject.layer = 3;
+        _Mono.gameObject.layer = (int)GameData.LayerName.玩家;
         _Mono组件._SR_Model.SetAlpha(1f); _Mono组件._SR_影子.SetAlpha(1f);
         _Data._Mono组件._Co_自身碰撞器.enabled = true;
         _Mono组件._Co_自身碰撞器.direction = CapsuleDirection2D.Horizontal;

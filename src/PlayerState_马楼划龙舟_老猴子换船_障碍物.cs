@@ -26,8 +26,8 @@ public class PlayerState_马楼划龙舟_老猴子换船_障碍物 : MonoBehavio
 
     protected virtual void OnTriggerEnter2D(Collider2D collision)
     {
-        // The Player tag and layer 3 must both match. Either one alone is ignored.
-        if (collision.CompareTag("Player") && collision.gameObject.layer == 3)
+        // The Player tag and the 玩家 layer must both match. Either one alone is ignored.
+        if (collision.CompareTag("Player") && collision.gameObject.layer == (int)GameData.LayerName.玩家)
         {
             if (_是桃子)
             {
@@ -51,7 +51,7 @@ public class PlayerState_马楼划龙舟_老猴子换船_障碍物 : MonoBehavio
 
     #region 顺劈版攻击判断
 
-    public int                                           _阵营     = 2;
+    public int                                           _阵营     = (int)Enum_阵营ID.敌人;
     public float                                         _伤害     = 20;
     public float                                         _击退力度  = 20;
     public event Action                                  _攻击命中回调 = ( ) => { };

@@ -8,7 +8,7 @@ public class PlayerState_马楼跳跳跳_死亡区域 : MonoBehaviour
     public event Action _Event_玩家死亡;
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.layer == 3 && collision.gameObject.CompareTag("Player"))
+        if (collision.gameObject.layer == (int)GameData.LayerName.玩家 && collision.gameObject.CompareTag("Player"))
         {
             if (collision.TryGetComponent<PlayerController>(out var Player))
             {
