@@ -249,7 +249,7 @@ public class EnemyState_红发人_攻击 : EnemyState_Boss
         _Rb2D.velocity = Vector2.zero;
         _EnterDrag = _Rb2D.drag;
 
-        // Stops every coroutine on the component, including a teleport or fire rain still running,
+        // Stops every coroutine on the component, including a teleport still running,
         // before the new move starts.
         _Data._Mono组件.StopAllCoroutines();
 

@@ -47,7 +47,7 @@ public class Enemy_二郎神_飞箭雨 : MonoBehaviour
     }
     IEnumerator Cor_触发飞剑雨()
     {
-        // Spreads the release over the set time, e.g. 1.28 s / 64 swords = 0.02 s apart.
+        // Spreads the release over the set time, e.g. 1.28 s / 66 swords ≈ 0.019 s apart.
         float 间隔时间 = _飞剑释放时间 / _List_飞剑.Count;
 
         foreach (var item in _List_飞剑)

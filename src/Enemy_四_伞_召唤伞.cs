@@ -16,7 +16,7 @@ public class Enemy_四_伞_召唤伞 : MonoBehaviour
     bool _已经出现 = false;
 
     /// <summary>
-    /// Damage values come only through F_Init; until it is called, bolts spawn with zero attack.
+    /// Damage values come only through F_Init, which must run before the first bolt spawns.
     /// </summary>
     public void F_Init(DataInfo_Enemy招式数值 小落雷, float atk)
     {

@@ -73,7 +73,7 @@ public class Enemy_邪恶红发人_召唤火山 : MonoBehaviour
             _Ani.Play("发射火焰弹");
 
             Vector2 目标位置 = _Tsf_目标.position;
-            // Lands 0.5 to 5 from the target, squashed vertically to 0.6.
+            // Lands up to 5 from the target, squashed vertically to 0.6.
             Vector2 offset = Random.insideUnitCircle * Random.Range(0.5f, _定位半径);
             offset.y *= 0.6f;
 

@@ -38,8 +38,7 @@ public class PlayerState_化形 : Player_StateBase
         _Data_化形._化形ID = _当前使用化形ID;
         _Data_化形._Mono组件Player = _Mono组件;
 
-        // Each form must set _Mono组件_化形 before F_Init, because F_Init reads its stats through that
-        // component.
+        // Points _Mono组件_化形 at the chosen form's component.
         if (_当前使用化形ID == (int)TypeName_化形.化形_广智)
         {
             _Data_化形._Mono组件_化形 = _Mono组件._Mono组件_广智;

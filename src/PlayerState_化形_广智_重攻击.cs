@@ -103,8 +103,6 @@ public class PlayerState_化形_广智_重攻击 : PlayerState_化形_Base
         // 撑杆跳
 
         Vector2 currDir = new Vector2(_Data._朝向右边 ? 1 : -1, 0);
-        // Waits a frame after turning so the facing change is applied before the velocity is set
-        // from it.
         yield return null;
         _Data._Rb2D.velocity = currDir * 10;
         yield return new WaitForSeconds(0.2f);

@@ -83,8 +83,8 @@ public class PlayerState_马楼跳跳跳 : Player_StateBase
         _Mono组件._GO_凤翅将军._CG_能量条.alpha = 0;
         _Mono组件._SR_Model.SetAlpha(1);
         _Mono组件._GO_凤翅将军.gameObject.SetActive(false);
-        // On a normal exit the body goes back to drag 5 and no gravity; when the match ends by
-        // itself the flag is cleared elsewhere and only the gravity scale of 5 is set.
+        // With the flag set the body goes back to drag 5 and no gravity; without it only the gravity
+        // scale of 5 is set.
         if (_退出恢复刚体设置)
         {
             _Rb2D.drag = 5;
