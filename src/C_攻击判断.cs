@@ -17,12 +17,12 @@ public class C_攻击判断 : MonoBehaviour
     public bool _是强破坏力;
     public bool _是地面伤害;
     public event Action _攻击命中回调 = () => { };
-    protected HashSet<IBeAttack> _Hsah_本次受击人员 = new HashSet<IBeAttack>();
+    protected HashSet<IBeAttack> _Hash_本次受击人员 = new HashSet<IBeAttack>();
     #endregion
 
     void OnEnable()
     {
-        _Hsah_本次受击人员.Clear();
+        _Hash_本次受击人员.Clear();
     }
 
     public void F_清空回调()
@@ -33,7 +33,7 @@ public class C_攻击判断 : MonoBehaviour
     protected virtual void OnTriggerEnter2D(Collider2D collision)
     {
         IBeAttack target = collision.GetComponentInParent<IBeAttack>();
-        if (target == null || target._阵营 == _阵营 || !_Hsah_本次受击人员.Add(target)) { return; }
+        if (target == null || target._阵营 == _阵营 || !_Hash_本次受击人员.Add(target)) { return; }
         // Knockback pushes away from the attacker's root, not from the hitbox centre.
         target.BeAttack(new AttackInfo
         {

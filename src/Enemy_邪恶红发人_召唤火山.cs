@@ -42,7 +42,7 @@ public class Enemy_邪恶红发人_召唤火山 : MonoBehaviour
     {
         if (collision.gameObject.TryGetComponent(out IBeAttack target))
         {
-            // Skips targets on side 2, so the volcano's contact damage never hurts them.
+            // Skips targets on the enemy side, so the volcano's contact damage never hurts them.
             if (target._阵营 == (int)Enum_阵营ID.敌人) return;
             target.BeAttack(new AttackInfo
             {

@@ -35,9 +35,9 @@ public class PlayerState_坦克_坦克控制 : MonoBehaviour
     {
         _Ani.Play("开火", 0, 0);
         BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_爆炸1();
-        var extra = Instantiate(_GO_枪焰, _Tsf_枪焰.position, Quaternion.identity);
+        var 枪焰 = Instantiate(_GO_枪焰, _Tsf_枪焰.position, Quaternion.identity);
         // The muzzle flash copies the tank's world scale, so it is mirrored with the facing.
-        extra.transform.localScale = transform.lossyScale;
+        枪焰.transform.localScale = transform.lossyScale;
 
         RaycastHit2D rhResult = Physics2D.BoxCast(_Tsf_枪口.position, Vector2.one * 1, 0, Vector2.right * (transform.lossyScale.x > 0 ? 1 : -1), 50f, LayerMask.GetMask("Enemy","障碍","Wall"));
         CameraController.Instance.F_屏幕震动(0.66f, perMag: 15);

@@ -16,7 +16,7 @@ public class PlayerState_马楼划龙舟_老猴子换船_障碍物 : MonoBehavio
 
     private void OnEnable()
     {
-        _Hsah_本次受击人员.Clear();
+        _Hash_本次受击人员.Clear();
     }
 
     public void F_Init(C_马楼划龙舟 马楼划龙舟)
@@ -55,7 +55,7 @@ public class PlayerState_马楼划龙舟_老猴子换船_障碍物 : MonoBehavio
     public float                                         _伤害     = 20;
     public float                                         _击退力度  = 20;
     public event Action                                  _攻击命中回调 = ( ) => { };
-    protected    HashSet<IBeAttack>                      _Hsah_本次受击人员 = new HashSet<IBeAttack>();
+    protected    HashSet<IBeAttack>                      _Hash_本次受击人员 = new HashSet<IBeAttack>();
 
     #endregion
 }
