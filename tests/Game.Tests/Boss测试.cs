@@ -5,7 +5,7 @@ using Object = UnityEngine.Object;
 using 状态 = EnemyStateName_Type;
 
 /// <summary>
-/// The shared boss and the five boss fights (issue 7), each in its level.
+/// The shared boss and the five boss fights, each in its level.
 /// </summary>
 public class Boss测试
 {
@@ -336,7 +336,7 @@ public class Boss测试
         测试工具.F_运行(3);
         测试工具.F_跳过对话();
         测试工具.F_运行(2);
-        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败(20710));
+        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.四大天王));
         Assert.Equal(999, PC._Data._Curr酒);
         Assert.True(ai == null);
         Assert.False(得胜._可见性);
@@ -357,7 +357,7 @@ public class Boss测试
         F_等状态(boss, 状态.攻击, 8);
         Assert.Same(boss._List_招式名字_2, 组件._Enemy出招控制器._List_招式名字);
         Assert.False(组件._SR_Model.gameObject.activeSelf);
-        Assert.Equal(15, boss.gameObject.layer);
+        Assert.Equal((int)GameData.LayerName.无碰撞, boss.gameObject.layer);
         Assert.True(boss._PS_黑风.isPlaying);
         测试工具.F_运行(0.5f);
         Assert.True(组件._Rb2D.velocity.magnitude > 10);
@@ -366,7 +366,7 @@ public class Boss测试
         Assert.Equal((600f, false), (boss._Data._Curr生命, boss._Is被定));
         F_等状态(boss, 状态.站立, 7);
         Assert.True(组件._SR_Model.gameObject.activeSelf);
-        Assert.Equal(6, boss.gameObject.layer);
+        Assert.Equal((int)GameData.LayerName.Enemy, boss.gameObject.layer);
         Assert.False(boss._PS_黑风.isPlaying);
     }
 }

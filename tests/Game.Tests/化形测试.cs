@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The transformation and its four forms (issue 6), in level 不能.
+/// The transformation and its four forms, in level 不能.
 /// </summary>
 public class 化形测试
 {
@@ -34,7 +34,7 @@ public class 化形测试
     [Fact]
     public void 变身与退出()
     {
-        F_化形(2002);
+        F_化形((int)TypeName_化形.化形_寅虎);
         Assert.Equal(Player_StateName_Type.化形, PC._FSM.currStateName);
         Assert.Equal(60, PC._Data._Curr法力);
         Assert.True(PC._Data._Mono组件._Mono组件_寅虎.gameObject.activeSelf);
@@ -57,9 +57,9 @@ public class 化形测试
     [Fact]
     public void 冷却不低于1秒()
     {
-        F_化形(2002);
+        F_化形((int)TypeName_化形.化形_寅虎);
         // A 3 s cooldown less the level buff of 5 s.
-        MyDataManager.F_Get_Player_技能(2002)._冷却时间 = 3;
+        MyDataManager.F_Get_Player_技能((int)TypeName_化形.化形_寅虎)._冷却时间 = 3;
         测试工具.F_运行(1);
         F_按键(KeyCode.Alpha4, 0.1f);
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);
@@ -72,12 +72,12 @@ public class 化形测试
     [Fact]
     public void 神力耗尽或生命归零时退出()
     {
-        F_化形(2001);
+        F_化形((int)TypeName_化形.化形_广智);
         数据._Curr神力 = 0;
         测试工具.F_运行(0.1f);
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);
 
-        F_化形(2001);
+        F_化形((int)TypeName_化形.化形_广智);
         PC.BeAttack(测试工具.F_攻击(1000, false));
         测试工具.F_运行(0.1f);
         Assert.Equal(Player_StateName_Type.正常移动, PC._FSM.currStateName);
@@ -96,7 +96,7 @@ public class 化形测试
     [Fact]
     public void 广智_连招_窗口_闪避大招()
     {
-        F_化形(2001);
+        F_化形((int)TypeName_化形.化形_广智);
         F_按键(KeyCode.J, 0.1f);
         Assert.Equal(TypeName_化形.轻攻击, 子状态);
         Assert.True(F_动画("攻击_1"));
@@ -138,7 +138,7 @@ public class 化形测试
     [Fact]
     public void 寅虎_格挡_连招_重击_闪避()
     {
-        F_化形(2002);
+        F_化形((int)TypeName_化形.化形_寅虎);
         测试工具.F_按下(KeyCode.Space);
         测试工具.F_运行(0.1f);
         Assert.Equal(TypeName_化形.格挡, 子状态);
@@ -166,7 +166,7 @@ public class 化形测试
     [Fact]
     public void 黄龙_连招_识破_空中龙车()
     {
-        F_化形(2003);
+        F_化形((int)TypeName_化形.化形_黄龙);
         F_按键(KeyCode.J, 0.1f);
         Assert.True(F_动画("Player_攻击_1"));
         F_按键(KeyCode.K, 0.5f);
@@ -195,7 +195,7 @@ public class 化形测试
     [Fact]
     public void 二郎神_连招_重击()
     {
-        F_化形(2004);
+        F_化形((int)TypeName_化形.化形_二郎神);
         F_按键(KeyCode.J, 0.1f);
         Assert.True(F_动画("Player_攻击_1"));
         测试工具.F_运行(1);
@@ -208,7 +208,7 @@ public class 化形测试
     [Fact]
     public void 化形受击_扣血_蓄力减伤_闪避免伤()
     {
-        F_化形(2002);
+        F_化形((int)TypeName_化形.化形_寅虎);
         float 生命 = 数据._Curr生命;
         PC.BeAttack(测试工具.F_攻击(20, false));
         Assert.Equal(生命 - 20, 数据._Curr生命);

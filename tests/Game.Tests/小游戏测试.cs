@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The tank, the mount jump and the boat race (issue 8).
+/// The tank, the mount jump and the boat race.
 /// </summary>
 public class 小游戏测试
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The engine stand-in (issue 2): a given class on it alone.
+/// The engine stand-in: a given class on it alone.
 /// </summary>
 public class 引擎测试
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The BELTELIO framework and the game's data (issue 3).
+/// The BELTELIO framework and the game's data.
 /// </summary>
 public class 数据测试
 {

@@ -61,7 +61,7 @@ public static class 测试工具
     /// <summary>Runs frames until the condition holds, at most that long.</summary>
     public static void F_等到(System.Func<bool> 条件, float 最长秒数)
     {
-        for (float t = 0; t < 最长秒数 && !条件(); t += 1 / 60f) EngineHost.Step();
+        for (float t = 0; t < 最长秒数 && !条件(); t += EngineHost.dt) EngineHost.Step();
         Assert.True(条件());
     }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The player (issue 5), in level 不能 while its boss is still in its opening dialogue.
+/// The player, in level 不能 while its boss is still in its opening dialogue.
 /// </summary>
 public class 玩家测试
 {

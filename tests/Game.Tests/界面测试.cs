@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The start, the in-game screen, dialogue, victory, the item bar and the camera (issue 4).
+/// The start, the in-game screen, dialogue, victory, the item bar and the camera.
 /// </summary>
 public class 界面测试
 {
